@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using WELLETOR.Api.Services;
+using WELLETOR.Model;
+using Dapper;
+
+namespace WELLETOR.Api.DAL
+{
+    /// <summary>
+    /// Data access for student requests, read by id, by account or by student.
+    /// </summary>
+    public class SolicitudDal
+    {
+        private readonly IDapper _dapper;
+
+        public SolicitudDal(IDapper dapper)
+        {
+            _dapper = dapper;
+        }
+
+        /// <summary>
+        /// Returns null when the procedure yields no row.
+        /// </summary>
+        public Solicitud GetRequestById(int id)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pid", id, DbType.Int32);
+            var result = _dapper.Get<Solicitud>("sp_sel_solicitudById", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+        public List<Solicitud> GetRequestByAccount(int idCuenta)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pidCuenta", idCuenta, DbType.Int32);
+            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByAccount", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+        
+        public List<Solicitud> GetRequestByStudent(int idEstudiante)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pidEstudiante", idEstudiante, DbType.Int32);
+            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByStudent", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Id is not sent on insert; the stored procedure receives only the data fields.
+        /// </summary>
+        public bool InsertRequest(Solicitud request)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
+            paramters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
+            paramters.Add("pidTipo", request.IdTipo, DbType.Int32);
+            paramters.Add("pestado", request.Estado, DbType.String);
+            paramters.Add("pnota", request.Nota, DbType.String);
+            // Fecha is sent as DbType.DateTime, so the date comes from the caller rather than from
+            // the server clock.
+            paramters.Add("pfecha", request.Fecha, DbType.DateTime);
+            try
+            {
+                _dapper.Execute("sp_ins_solicitud", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch(Exception e)
+            {
+                throw new Exception(e.Message, e.InnerException);
+            }
+        }
+
+        /// <summary>
+        /// Every column is resent, so a partially filled request overwrites stored values with
+        /// whatever the object holds.
+        /// </summary>
+        public bool UpdateRequest(Solicitud request)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pid", request.Id, DbType.Int32);
+            paramters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
+            paramters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
+            paramters.Add("pidTipo", request.IdTipo, DbType.Int32);
+            paramters.Add("pestado", request.Estado, DbType.String);
+            paramters.Add("pnota", request.Nota, DbType.String);
+            paramters.Add("pfecha", request.Fecha, DbType.DateTime);
+            try
+            {
+                _dapper.Execute("sp_upd_solicitud", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch(Exception e)
+            {
+                throw new Exception(e.Message, e.InnerException);
+            }
+        }
+
+        /// <summary>
+        /// Only Id is used to pick the row to remove.
+        /// </summary>
+        public bool DeleteRequest(Solicitud request)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pid", request.Id, DbType.Int32);
+            try
+            {
+                _dapper.Execute("sp_del_solicitud", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch(Exception e)
+            {
+                throw new Exception(e.Message, e.InnerException);
+            }
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using WELLETOR.Api.Services;
+using WELLETOR.Model;
+using MySql.Data;
+using Dapper;
+
+namespace WELLETOR.Api.DAL
+{
+    /// <summary>
+    /// Data access for user accounts, looked up by username, id or account.
+    /// </summary>
+    public class UsuarioDal
+    {
+        private readonly IDapper _dapper;
+
+        public UsuarioDal(IDapper dapper)
+        {
+            _dapper = dapper;
+        }
+
+        /// <summary>
+        /// Returns null when no user matches the given username.
+        /// </summary>
+        public Usuarios GetUserByUsername(string username)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pusuario", username, DbType.String);
+            var result = _dapper.Get<Usuarios>("sp_sel_usuarioByUserName", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+
+        public Usuarios GetUserById(int id)
+        {
+            var paramters = new DynamicParameters();
+            // The integer id is sent with DbType.String, so the procedure receives it as text.
+            paramters.Add("pid", id, DbType.String);
+            var result = _dapper.Get<Usuarios>("sp_sel_usuariobyid", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+        
+        public List<Usuarios> GetUsersByAccount(int idCuenta)
+        {
+            var paramters = new DynamicParameters();
+            // The account id is likewise sent with DbType.String.
+            paramters.Add("pidcuenta", idCuenta, DbType.String);
+            var result = _dapper.GetAll<Usuarios>("sp_sel_usuarioByAccount", paramters, CommandType.StoredProcedure);
+            if(result == null)
+            {
+                return null;
+            }
+            return result;
+        }
+
+        public bool InsertUser(Usuarios user)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
+            paramters.Add("pnombre", user.Nombre, DbType.String);
+            paramters.Add("papellidos", user.Apellidos, DbType.String);
+            paramters.Add("pusuario", user.Usuario, DbType.String);
+            // The password is forwarded exactly as it sits on the object; this class does no
+            // transformation of it.
+            paramters.Add("ppassword", user.Password, DbType.String);
+            // Every new user is created active regardless of the object's own state.
+            paramters.Add("pactivo", true, DbType.Boolean);
+            paramters.Add("ptipo", user.Tipo, DbType.String);
+            paramters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
+
+            try
+            {
+                _dapper.Execute("sp_ins_usuarios", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch (Exception e)
+            {
+                throw new Exception(e.Message, e.InnerException);
+            }
+        }
+
+        public bool UpdateUser(Usuarios user)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pid", user.Id, DbType.Int32);
+            paramters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
+            paramters.Add("pnombre", user.Nombre, DbType.String);
+            paramters.Add("papellidos", user.Apellidos, DbType.String);
+            paramters.Add("pusuario", user.Usuario, DbType.String);
+            paramters.Add("ppassword", user.Password, DbType.String);
+            // Update also forces the active flag to true, so this call cannot deactivate a user.
+            paramters.Add("pactivo", true, DbType.Boolean);
+            paramters.Add("ptipo", user.Tipo, DbType.String);
+            paramters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
+            try
+            {
+                _dapper.Execute("sp_upd_usuarios", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch (Exception e)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Only Id is used; a failure returns false instead of throwing.
+        /// </summary>
+        public bool DeleteUser(Usuarios user)
+        {
+            var paramters = new DynamicParameters();
+            paramters.Add("pid", user.Id, DbType.Int32);
+            try
+            {
+                _dapper.Execute("sp_del_usuarios", paramters, CommandType.StoredProcedure);
+                return true;
+            }
+            catch (Exception e)
+            {
+                return false;
+            }
+        }
+    }
+}
