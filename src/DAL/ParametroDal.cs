@@ -1,6 +1,5 @@
 using Dapper;
 using Microsoft.AspNetCore.Mvc;
-using WELLETOR.Api.Helpers;
 using WELLETOR.Api.Services;
 using WELLETOR.Model;
 using System;

@@ -1,0 +1,9 @@
+namespace WELLETOR.Model
+{
+    public class Departamento
+    {
+        public int Id { get; set; }
+        public string Nombre { get; set; }
+        public int IdCuenta { get; set; }
+    }
+}

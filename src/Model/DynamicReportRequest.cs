@@ -1,0 +1,8 @@
+namespace WELLETOR.Model
+{
+    public class DynamicReportRequest
+    {
+        public DynamicReportContentRequest dynamicReportContentRequest { get; set; }
+        public DynamicReportParametersRequest dynamicReportParametersRequest { get; set; }
+    }
+}
