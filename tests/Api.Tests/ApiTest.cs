@@ -1,5 +1,6 @@
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Dapper;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
@@ -32,6 +33,40 @@ namespace Api.Tests
         }
 
         protected static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+        /// <summary>A value unique enough for one test run, usable as text or as a number.</summary>
+        protected static string Tag() => Random.Shared.Next(1, int.MaxValue).ToString();
+
+        /// <summary>
+        /// The CRUD round trip of a job: adds two rows made by row(tag), finds both in the list, reads
+        /// the first by id (from the list where the controller has no by-id route), updates it with a new
+        /// tag and reads the change back, deletes it and sees it gone. Returns the updated row.
+        /// </summary>
+        protected async Task<JsonElement> RoundTrip(string route, string list, string byId, Func<string, object> row, string field = "nombre", string key = "id")
+        {
+            string first = Tag(), second = Tag(), changed = Tag();
+            async Task<JsonElement[]> List() => (await Get($"api/{route}/{list}")).EnumerateArray().ToArray();
+            async Task<JsonElement> Read(int id) => byId == null
+                ? (await List()).Single(r => r.GetProperty(key).GetInt32() == id)
+                : await Get($"api/{route}/{byId}?id={id}");
+
+            await Post($"api/{route}/add", row(first));
+            await Post($"api/{route}/add", row(second));
+            var rows = await List();
+            Assert.Contains(rows, r => r.GetProperty(field).ToString() == second);
+            int id = rows.Single(r => r.GetProperty(field).ToString() == first).GetProperty(key).GetInt32();
+            Assert.Equal(first, (await Read(id)).GetProperty(field).ToString());
+
+            var update = JsonSerializer.SerializeToNode(row(changed)).AsObject();
+            update[key] = id;
+            await Post($"api/{route}/update", update);
+            var updated = await Read(id);
+            Assert.Equal(changed, updated.GetProperty(field).ToString());
+
+            await Post($"api/{route}/delete", new JsonObject { [key] = id });
+            Assert.DoesNotContain(await List(), r => r.GetProperty(key).GetInt32() == id);
+            return updated;
+        }
 
         protected async Task<JsonElement> Get(string url)
         {
