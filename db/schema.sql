@@ -795,3 +795,371 @@ CREATE PROCEDURE sp_upd_usuarios(pid INT, pidCuenta INT, pnombre VARCHAR(255), p
 DROP PROCEDURE IF EXISTS sp_del_usuarios;
 CREATE PROCEDURE sp_del_usuarios(pid INT)
     DELETE FROM usuarios WHERE id = pid;
+
+-- Courses and enrollment periods
+
+-- A course per enrollment joined to the names of its course, enrollment, teacher and schedule.
+CREATE OR REPLACE VIEW cursospormatriculainfo AS
+    SELECT cpm.idCursosPorMatricula, cpm.idCurso, c.nombre AS nombreCurso, cpm.idMatricula, ma.nombre AS matricula,
+        cpm.idProfesor, CONCAT(p.nombre, ' ', p.apellidos) AS nombreProfesor, cpm.idHorario, h.dia, h.horaInicio,
+        h.horaFin, cpm.cupoMinimo, cpm.cupoMaximo, ma.fechaInicioPeriodo, ma.fechaFinPeriodo,
+        ma.fechaInicioMatricula, ma.fechaCierreMatricula
+    FROM cursospormatricula cpm
+    JOIN cursos c ON c.id = cpm.idCurso
+    JOIN matriculas ma ON ma.id = cpm.idMatricula
+    JOIN profesores p ON p.id = cpm.idProfesor
+    JOIN horarios h ON h.id = cpm.idHorario;
+
+DROP PROCEDURE IF EXISTS sp_sel_archivoscursoById;
+CREATE PROCEDURE sp_sel_archivoscursoById(pid INT)
+    SELECT * FROM archivoscurso WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_archivoscursoByCourse;
+CREATE PROCEDURE sp_sel_archivoscursoByCourse(pidCursosPorMatricula INT)
+    SELECT * FROM archivoscurso WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_ins_archivoscurso;
+CREATE PROCEDURE sp_ins_archivoscurso(pidCursosPorMatricula INT, pnombre VARCHAR(255), ppath VARCHAR(255))
+    INSERT INTO archivoscurso (idCursosPorMatricula, nombre, path)
+    VALUES (pidCursosPorMatricula, pnombre, ppath);
+
+DROP PROCEDURE IF EXISTS sp_upd_archivoscurso;
+CREATE PROCEDURE sp_upd_archivoscurso(pid INT, pidCursosPorMatricula INT, pnombre VARCHAR(255), ppath VARCHAR(255))
+    UPDATE archivoscurso SET
+        idCursosPorMatricula = pidCursosPorMatricula,
+        nombre = pnombre,
+        path = ppath
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_archivoscurso;
+CREATE PROCEDURE sp_del_archivoscurso(pid INT)
+    DELETE FROM archivoscurso WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_atinenciasById;
+CREATE PROCEDURE sp_sel_atinenciasById(pid INT)
+    SELECT * FROM atinencias WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_atinencias;
+CREATE PROCEDURE sp_sel_atinencias(pidCuenta INT)
+    SELECT * FROM atinencias WHERE idCuenta = pidCuenta;
+
+DROP PROCEDURE IF EXISTS sp_ins_atinencias;
+CREATE PROCEDURE sp_ins_atinencias(pnombre VARCHAR(255), pidCuenta INT)
+    INSERT INTO atinencias (nombre, idCuenta)
+    VALUES (pnombre, pidCuenta);
+
+DROP PROCEDURE IF EXISTS sp_upd_atinencias;
+CREATE PROCEDURE sp_upd_atinencias(pid INT, pnombre VARCHAR(255), pidCuenta INT)
+    UPDATE atinencias SET
+        nombre = pnombre,
+        idCuenta = pidCuenta
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_atinencias;
+CREATE PROCEDURE sp_del_atinencias(pid INT)
+    DELETE FROM atinencias WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursosById;
+CREATE PROCEDURE sp_sel_cursosById(pid INT)
+    SELECT * FROM cursos WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursosByModule;
+CREATE PROCEDURE sp_sel_cursosByModule(pidModulo INT)
+    SELECT * FROM cursos WHERE idModulo = pidModulo;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursosByAccount;
+CREATE PROCEDURE sp_sel_cursosByAccount(idCuenta INT)
+    SELECT c.* FROM cursos c
+    JOIN modulos m ON m.id = c.idModulo
+    WHERE m.idCuenta = idCuenta;
+
+DROP PROCEDURE IF EXISTS sp_ins_cursos;
+CREATE PROCEDURE sp_ins_cursos(pidModulo INT, pperiodo INT, pcantidadPruebas INT, pcantidadTrabajoCotidiano INT, pcantidadExtraclase INT, pcantidadTareas INT, pcantidadProyectos INT, pcantidadSesiones INT, pfechaLimiteNotaFinal DATETIME, pfechaLimiteConvocatoria1 DATETIME, pfechaLimiteConvocatoria2 DATETIME, pfechaLimiteConvocatoria3 DATETIME, pacta VARCHAR(255), pflotante TINYINT(1), pannoEquiparacion TINYINT(1), pnombre VARCHAR(255), pdescripcion VARCHAR(255), prequerimientoEdad INT)
+    INSERT INTO cursos (idModulo, periodo, cantidadPruebas, cantidadTrabajoCotidiano, cantidadExtraclase, cantidadTareas, cantidadProyectos, cantidadSesiones, fechaLimiteNotaFinal, fechaLimiteConvocatoria1, fechaLimiteConvocatoria2, fechaLimiteConvocatoria3, acta, flotante, annoEquiparacion, nombre, descripcion, requerimientoEdad)
+    VALUES (pidModulo, pperiodo, pcantidadPruebas, pcantidadTrabajoCotidiano, pcantidadExtraclase, pcantidadTareas, pcantidadProyectos, pcantidadSesiones, pfechaLimiteNotaFinal, pfechaLimiteConvocatoria1, pfechaLimiteConvocatoria2, pfechaLimiteConvocatoria3, pacta, pflotante, pannoEquiparacion, pnombre, pdescripcion, prequerimientoEdad);
+
+DROP PROCEDURE IF EXISTS sp_upd_cursos;
+CREATE PROCEDURE sp_upd_cursos(pid INT, pidModulo INT, pperiodo INT, pcantidadPruebas INT, pcantidadTrabajoCotidiano INT, pcantidadExtraclase INT, pcantidadTareas INT, pcantidadProyectos INT, pcantidadSesiones INT, pfechaLimiteNotaFinal DATETIME, pfechaLimiteConvocatoria1 DATETIME, pfechaLimiteConvocatoria2 DATETIME, pfechaLimiteConvocatoria3 DATETIME, pacta VARCHAR(255), pflotante TINYINT(1), pannoEquiparacion TINYINT(1), pnombre VARCHAR(255), pdescripcion VARCHAR(255), prequerimientoEdad INT)
+    UPDATE cursos SET
+        idModulo = pidModulo,
+        periodo = pperiodo,
+        cantidadPruebas = pcantidadPruebas,
+        cantidadTrabajoCotidiano = pcantidadTrabajoCotidiano,
+        cantidadExtraclase = pcantidadExtraclase,
+        cantidadTareas = pcantidadTareas,
+        cantidadProyectos = pcantidadProyectos,
+        cantidadSesiones = pcantidadSesiones,
+        fechaLimiteNotaFinal = pfechaLimiteNotaFinal,
+        fechaLimiteConvocatoria1 = pfechaLimiteConvocatoria1,
+        fechaLimiteConvocatoria2 = pfechaLimiteConvocatoria2,
+        fechaLimiteConvocatoria3 = pfechaLimiteConvocatoria3,
+        acta = pacta,
+        flotante = pflotante,
+        annoEquiparacion = pannoEquiparacion,
+        nombre = pnombre,
+        descripcion = pdescripcion,
+        requerimientoEdad = prequerimientoEdad
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_cursos;
+CREATE PROCEDURE sp_del_cursos(pid INT)
+    DELETE FROM cursos WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursosdesgloseById;
+CREATE PROCEDURE sp_sel_cursosdesgloseById(pid INT)
+    SELECT * FROM cursosdesglose WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursosdesgloseByCourse;
+CREATE PROCEDURE sp_sel_cursosdesgloseByCourse(pidCurso INT)
+    SELECT * FROM cursosdesglose WHERE idCurso = pidCurso;
+
+DROP PROCEDURE IF EXISTS sp_ins_cursosdesglose;
+CREATE PROCEDURE sp_ins_cursosdesglose(pidCurso INT, pporcentajeTrabajoCotidiano INT, pporcentajeTrabajoExtraClase INT, pcantidadTrabajoCotidiano INT, pporcentajePrueba1 INT, pporcentajePrueba2 INT, pporcentajePrueba3 INT, pporcentajeConcepto INT, pporcentajeAsistencia INT)
+    INSERT INTO cursosdesglose (idCurso, porcentajeTrabajoCotidiano, porcentajeTrabajoExtraclase, cantidadTrabajoCotidiano, porcentajePrueba1, porcentajePrueba2, porcentajePrueba3, porcentajeConcepto, porcentajeAsistencia)
+    VALUES (pidCurso, pporcentajeTrabajoCotidiano, pporcentajeTrabajoExtraClase, pcantidadTrabajoCotidiano, pporcentajePrueba1, pporcentajePrueba2, pporcentajePrueba3, pporcentajeConcepto, pporcentajeAsistencia);
+
+DROP PROCEDURE IF EXISTS sp_upd_cursosdesglose;
+CREATE PROCEDURE sp_upd_cursosdesglose(pid INT, pidCurso INT, pporcentajeTrabajoCotidiano INT, pporcentajeTrabajoExtraClase INT, pcantidadTrabajoCotidiano INT, pporcentajePrueba1 INT, pporcentajePrueba2 INT, pporcentajePrueba3 INT, pporcentajeConcepto INT, pporcentajeAsistencia INT)
+    UPDATE cursosdesglose SET
+        idCurso = pidCurso,
+        porcentajeTrabajoCotidiano = pporcentajeTrabajoCotidiano,
+        porcentajeTrabajoExtraclase = pporcentajeTrabajoExtraClase,
+        cantidadTrabajoCotidiano = pcantidadTrabajoCotidiano,
+        porcentajePrueba1 = pporcentajePrueba1,
+        porcentajePrueba2 = pporcentajePrueba2,
+        porcentajePrueba3 = pporcentajePrueba3,
+        porcentajeConcepto = pporcentajeConcepto,
+        porcentajeAsistencia = pporcentajeAsistencia
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_cursosdesglose;
+CREATE PROCEDURE sp_del_cursosdesglose(pid INT)
+    DELETE FROM cursosdesglose WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaById;
+CREATE PROCEDURE sp_sel_cursospormatriculaById(pid INT)
+    SELECT * FROM cursospormatricula WHERE idCursosPorMatricula = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaByAll;
+CREATE PROCEDURE sp_sel_cursospormatriculaByAll(pidMatricula INT, pidCurso INT, pidHorario INT, pidProfesor INT)
+    SELECT * FROM cursospormatricula
+    WHERE idMatricula = pidMatricula AND idCurso = pidCurso AND idHorario = pidHorario AND idProfesor = pidProfesor;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaByTeacher;
+CREATE PROCEDURE sp_sel_cursospormatriculaByTeacher(pidMatricula INT, pidHorario INT, pidProfesor INT)
+    SELECT * FROM cursospormatricula
+    WHERE idMatricula = pidMatricula AND idHorario = pidHorario AND idProfesor = pidProfesor;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaByEnrollment;
+CREATE PROCEDURE sp_sel_cursospormatriculaByEnrollment(pidMatricula INT)
+    SELECT * FROM cursospormatricula WHERE idMatricula = pidMatricula;
+
+DROP PROCEDURE IF EXISTS sp_sel_coursePerEnrollmentInfo;
+CREATE PROCEDURE sp_sel_coursePerEnrollmentInfo(pidCursosPorMatricula INT)
+    SELECT * FROM cursospormatriculainfo WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_sel_coursePerEnrollmentInfoByStudent;
+CREATE PROCEDURE sp_sel_coursePerEnrollmentInfoByStudent(pidEstudiante INT, pcurrentDate DATETIME)
+    SELECT * FROM cursospormatriculainfo
+    WHERE DATE(pcurrentDate) BETWEEN DATE(fechaInicioPeriodo) AND DATE(fechaFinPeriodo)
+    AND idCursosPorMatricula IN (SELECT idCursoPorMatricula FROM cursospormatriculaestudiante WHERE idEstudiante = pidEstudiante);
+
+DROP PROCEDURE IF EXISTS sp_sel_coursePerEnrollmentInfoByDate;
+CREATE PROCEDURE sp_sel_coursePerEnrollmentInfoByDate(pcurrentDate DATETIME)
+    SELECT * FROM cursospormatriculainfo
+    WHERE DATE(pcurrentDate) BETWEEN DATE(fechaInicioPeriodo) AND DATE(fechaFinPeriodo);
+
+DROP PROCEDURE IF EXISTS sp_sel_coursePerEnrollmentInfoForEnrollment;
+CREATE PROCEDURE sp_sel_coursePerEnrollmentInfoForEnrollment(pcurrentDate DATETIME, pIdEstudiante INT)
+    SELECT * FROM cursospormatriculainfo
+    WHERE DATE(pcurrentDate) BETWEEN DATE(fechaInicioMatricula) AND DATE(fechaCierreMatricula)
+    AND idCursosPorMatricula NOT IN (SELECT idCursoPorMatricula FROM cursospormatriculaestudiante WHERE idEstudiante = pIdEstudiante);
+
+DROP PROCEDURE IF EXISTS sp_ins_cursospormatricula;
+CREATE PROCEDURE sp_ins_cursospormatricula(pidCurso INT, pidMatricula INT, pidHorario INT, pidProfesor INT, pidGrupo INT, pcupoMinimo INT, pcupoMaximo INT, pcantidadAusenciasPermitidas INT)
+    INSERT INTO cursospormatricula (idCurso, idMatricula, idHorario, idProfesor, idGrupo, cupoMinimo, cupoMaximo, cantidadAusenciasPermitidas)
+    VALUES (pidCurso, pidMatricula, pidHorario, pidProfesor, pidGrupo, pcupoMinimo, pcupoMaximo, pcantidadAusenciasPermitidas);
+
+DROP PROCEDURE IF EXISTS sp_upd_cursospormatricula;
+CREATE PROCEDURE sp_upd_cursospormatricula(pidCursosPorMatricula INT, pidCurso INT, pidMatricula INT, pidHorario INT, pidProfesor INT, pidGrupo INT, pcupoMinimo INT, pcupoMaximo INT, pcantidadAusenciasPermitidas INT)
+    UPDATE cursospormatricula SET
+        idCurso = pidCurso,
+        idMatricula = pidMatricula,
+        idHorario = pidHorario,
+        idProfesor = pidProfesor,
+        idGrupo = pidGrupo,
+        cupoMinimo = pcupoMinimo,
+        cupoMaximo = pcupoMaximo,
+        cantidadAusenciasPermitidas = pcantidadAusenciasPermitidas
+    WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_del_cursospormatricula;
+CREATE PROCEDURE sp_del_cursospormatricula(pidCursosPorMatricula INT)
+    DELETE FROM cursospormatricula WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_sel_horariosById;
+CREATE PROCEDURE sp_sel_horariosById(pid INT)
+    SELECT * FROM horarios WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_horariosByAccount;
+CREATE PROCEDURE sp_sel_horariosByAccount(pIdCuenta INT)
+    SELECT * FROM horarios WHERE idCuenta = pIdCuenta;
+
+DROP PROCEDURE IF EXISTS sp_ins_horarios;
+CREATE PROCEDURE sp_ins_horarios(pdia VARCHAR(255), phoraInicio VARCHAR(255), phoraFin VARCHAR(255), pcantidadLecciones INT, pidCuenta INT)
+    INSERT INTO horarios (dia, horaInicio, horaFin, cantidadLecciones, idCuenta)
+    VALUES (pdia, phoraInicio, phoraFin, pcantidadLecciones, pidCuenta);
+
+DROP PROCEDURE IF EXISTS sp_upd_horarios;
+CREATE PROCEDURE sp_upd_horarios(pid INT, pdia VARCHAR(255), phoraInicio VARCHAR(255), phoraFin VARCHAR(255), pcantidadLecciones INT, pidCuenta INT)
+    UPDATE horarios SET
+        dia = pdia,
+        horaInicio = phoraInicio,
+        horaFin = phoraFin,
+        cantidadLecciones = pcantidadLecciones,
+        idCuenta = pidCuenta
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_horarios;
+CREATE PROCEDURE sp_del_horarios(pid INT)
+    DELETE FROM horarios WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_matriculasById;
+CREATE PROCEDURE sp_sel_matriculasById(pid INT)
+    SELECT * FROM matriculas WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_matriculasByAccount;
+CREATE PROCEDURE sp_sel_matriculasByAccount(pidCuenta INT)
+    SELECT * FROM matriculas WHERE idCuenta = pidCuenta;
+
+DROP PROCEDURE IF EXISTS sp_sel_matriculasByDate;
+CREATE PROCEDURE sp_sel_matriculasByDate(pidCuenta INT, pFechaActual DATETIME)
+    SELECT * FROM matriculas
+    WHERE idCuenta = pidCuenta AND DATE(pFechaActual) BETWEEN DATE(fechaInicioPeriodo) AND DATE(fechaFinPeriodo);
+
+DROP PROCEDURE IF EXISTS sp_ins_matriculas;
+CREATE PROCEDURE sp_ins_matriculas(pidCuenta INT, pnombre VARCHAR(255), pfechaInicioPeriodo DATETIME, pfechaFinPeriodo DATETIME, pfechaInicioMatricula DATETIME, pfechaCierreMatricula DATETIME, pactivo TINYINT(1))
+    INSERT INTO matriculas (idCuenta, nombre, fechaInicioPeriodo, fechaFinPeriodo, fechaInicioMatricula, fechaCierreMatricula, activo)
+    VALUES (pidCuenta, pnombre, pfechaInicioPeriodo, pfechaFinPeriodo, pfechaInicioMatricula, pfechaCierreMatricula, pactivo);
+
+DROP PROCEDURE IF EXISTS sp_upd_matriculas;
+CREATE PROCEDURE sp_upd_matriculas(pid INT, pidCuenta INT, pnombre VARCHAR(255), pfechaInicioPeriodo DATETIME, pfechaFinPeriodo DATETIME, pfechaInicioMatricula DATETIME, pfechaCierreMatricula DATETIME, pactivo TINYINT(1))
+    UPDATE matriculas SET
+        idCuenta = pidCuenta,
+        nombre = pnombre,
+        fechaInicioPeriodo = pfechaInicioPeriodo,
+        fechaFinPeriodo = pfechaFinPeriodo,
+        fechaInicioMatricula = pfechaInicioMatricula,
+        fechaCierreMatricula = pfechaCierreMatricula,
+        activo = pactivo
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_matriculas;
+CREATE PROCEDURE sp_del_matriculas(pid INT)
+    DELETE FROM matriculas WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_modulosByAccount;
+CREATE PROCEDURE sp_sel_modulosByAccount(pidcuenta INT)
+    SELECT * FROM modulos WHERE idCuenta = pidcuenta;
+
+DROP PROCEDURE IF EXISTS sp_sel_moduloById;
+CREATE PROCEDURE sp_sel_moduloById(pid INT)
+    SELECT * FROM modulos WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_ins_modulos;
+CREATE PROCEDURE sp_ins_modulos(pidAtinencia INT, parea VARCHAR(255), pnivel INT, pcodigo VARCHAR(255), pnombre VARCHAR(255), pcreditos INT, ptipo INT, plecciones INT, pperiodos INT, pperiodo1 TINYINT(1), pperiodo2 TINYINT(1), pperiodo3 TINYINT(1), pperiodo4 TINYINT(1), pperiodo5 TINYINT(1), pperiodo6 TINYINT(1), pactivo TINYINT(1), pidCuenta INT)
+    INSERT INTO modulos (idAtinencia, area, nivel, codigo, nombre, creditos, tipo, lecciones, periodos, periodo1, periodo2, periodo3, periodo4, periodo5, periodo6, activo, idCuenta)
+    VALUES (pidAtinencia, parea, pnivel, pcodigo, pnombre, pcreditos, ptipo, plecciones, pperiodos, pperiodo1, pperiodo2, pperiodo3, pperiodo4, pperiodo5, pperiodo6, pactivo, pidCuenta);
+
+DROP PROCEDURE IF EXISTS sp_upd_modulos;
+CREATE PROCEDURE sp_upd_modulos(pid INT, pidAtinencia INT, parea VARCHAR(255), pnivel INT, pcodigo VARCHAR(255), pnombre VARCHAR(255), pcreditos INT, ptipo INT, plecciones INT, pperiodos INT, pperiodo1 TINYINT(1), pperiodo2 TINYINT(1), pperiodo3 TINYINT(1), pperiodo4 TINYINT(1), pperiodo5 TINYINT(1), pperiodo6 TINYINT(1), pactivo TINYINT(1), pidCuenta INT)
+    UPDATE modulos SET
+        idAtinencia = pidAtinencia,
+        area = parea,
+        nivel = pnivel,
+        codigo = pcodigo,
+        nombre = pnombre,
+        creditos = pcreditos,
+        tipo = ptipo,
+        lecciones = plecciones,
+        periodos = pperiodos,
+        periodo1 = pperiodo1,
+        periodo2 = pperiodo2,
+        periodo3 = pperiodo3,
+        periodo4 = pperiodo4,
+        periodo5 = pperiodo5,
+        periodo6 = pperiodo6,
+        activo = pactivo,
+        idCuenta = pidCuenta
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_modulos;
+CREATE PROCEDURE sp_del_modulos(pid INT)
+    DELETE FROM modulos WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_profesoresById;
+CREATE PROCEDURE sp_sel_profesoresById(pId INT)
+    SELECT * FROM profesores WHERE id = pId;
+
+DROP PROCEDURE IF EXISTS sp_sel_profesoresByAccount;
+CREATE PROCEDURE sp_sel_profesoresByAccount(pidCuenta INT)
+    SELECT * FROM profesores WHERE idCuenta = pidCuenta;
+
+DROP PROCEDURE IF EXISTS sp_ins_profesores;
+CREATE PROCEDURE sp_ins_profesores(p_idCuenta INT, p_idDepartamento INT, p_nombre VARCHAR(255), p_apellidos VARCHAR(255), p_correo VARCHAR(255), p_telefono VARCHAR(255), p_direccion VARCHAR(255), p_idDistrito INT, p_observacion VARCHAR(255), p_leccionesCurricularesPropiedad INT, p_leccionesCurricularesInterino INT, p_leccionesNoCurriculares INT, p_fechaNombramiento DATETIME, p_categoria VARCHAR(255), p_tiempoServicio DATETIME, p_activo TINYINT(1), p_idUsuario INT, pidProvincia INT, pidCanton INT)
+    INSERT INTO profesores (idCuenta, idDepartamento, nombre, apellidos, correo, telefono, direccion, idDistrito, observacion, leccionesCurricularesPropiedad, leccionesCurricularesInterino, leccionesNoCurriculares, fechaNombramiento, categoria, tiempoServicio, activo, idUsuario, idProvincia, idCanton)
+    VALUES (p_idCuenta, p_idDepartamento, p_nombre, p_apellidos, p_correo, p_telefono, p_direccion, p_idDistrito, p_observacion, p_leccionesCurricularesPropiedad, p_leccionesCurricularesInterino, p_leccionesNoCurriculares, p_fechaNombramiento, p_categoria, p_tiempoServicio, p_activo, p_idUsuario, pidProvincia, pidCanton);
+
+DROP PROCEDURE IF EXISTS sp_upd_profesores;
+CREATE PROCEDURE sp_upd_profesores(p_id INT, p_idCuenta INT, p_idDepartamento INT, p_nombre VARCHAR(255), p_apellidos VARCHAR(255), p_correo VARCHAR(255), p_telefono VARCHAR(255), p_direccion VARCHAR(255), p_idDistrito INT, p_observacion VARCHAR(255), p_leccionesCurricularesPropiedad INT, p_leccionesCurricularesInterino INT, p_leccionesNoCurriculares INT, p_fechaNombramiento DATETIME, p_categoria VARCHAR(255), p_tiempoServicio DATETIME, p_activo TINYINT(1), p_idUsuario INT, pidProvincia INT, pidCanton INT)
+    UPDATE profesores SET
+        idCuenta = p_idCuenta,
+        idDepartamento = p_idDepartamento,
+        nombre = p_nombre,
+        apellidos = p_apellidos,
+        correo = p_correo,
+        telefono = p_telefono,
+        direccion = p_direccion,
+        idDistrito = p_idDistrito,
+        observacion = p_observacion,
+        leccionesCurricularesPropiedad = p_leccionesCurricularesPropiedad,
+        leccionesCurricularesInterino = p_leccionesCurricularesInterino,
+        leccionesNoCurriculares = p_leccionesNoCurriculares,
+        fechaNombramiento = p_fechaNombramiento,
+        categoria = p_categoria,
+        tiempoServicio = p_tiempoServicio,
+        activo = p_activo,
+        idUsuario = p_idUsuario,
+        idProvincia = pidProvincia,
+        idCanton = pidCanton
+    WHERE id = p_id;
+
+DROP PROCEDURE IF EXISTS sp_del_profesores;
+CREATE PROCEDURE sp_del_profesores(pid INT)
+    DELETE FROM profesores WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_temasById;
+CREATE PROCEDURE sp_sel_temasById(pid INT)
+    SELECT * FROM temas WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_temasByCourse;
+CREATE PROCEDURE sp_sel_temasByCourse(pidCurso INT)
+    SELECT * FROM temas WHERE idCurso = pidCurso;
+
+DROP PROCEDURE IF EXISTS sp_ins_temas;
+CREATE PROCEDURE sp_ins_temas(pidCurso INT, pnombre VARCHAR(255), pperiodo INT, pdescripcion VARCHAR(255))
+    INSERT INTO temas (idCurso, nombre, periodo, descripcion)
+    VALUES (pidCurso, pnombre, pperiodo, pdescripcion);
+
+DROP PROCEDURE IF EXISTS sp_upd_temas;
+CREATE PROCEDURE sp_upd_temas(pid INT, pidCurso INT, pnombre VARCHAR(255), pperiodo INT, pdescripcion VARCHAR(255))
+    UPDATE temas SET
+        idCurso = pidCurso,
+        nombre = pnombre,
+        periodo = pperiodo,
+        descripcion = pdescripcion
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_temas;
+CREATE PROCEDURE sp_del_temas(pid INT)
+    DELETE FROM temas WHERE id = pid;

@@ -40,20 +40,27 @@ namespace Api.Tests
         /// <summary>
         /// The CRUD round trip of a job: adds two rows made by row(tag), finds both in the list, reads
         /// the first by id (from the list where the controller has no by-id route), updates it with a new
-        /// tag and reads the change back, deletes it and sees it gone. Returns the updated row.
+        /// tag and reads the change back, deletes it and sees it gone. Returns the updated row. Where the
+        /// list route answers one row (single), only one row is added.
         /// </summary>
-        protected async Task<JsonElement> RoundTrip(string route, string list, string byId, Func<string, object> row, string field = "nombre", string key = "id")
+        protected async Task<JsonElement> RoundTrip(string route, string list, string byId, Func<string, object> row, string field = "nombre", string key = "id", bool single = false)
         {
             string first = Tag(), second = Tag(), changed = Tag();
-            async Task<JsonElement[]> List() => (await Get($"api/{route}/{list}")).EnumerateArray().ToArray();
+            async Task<JsonElement[]> List()
+            {
+                var answer = await Get($"api/{route}/{list}");
+                return answer.ValueKind == JsonValueKind.Array ? answer.EnumerateArray().ToArray()
+                    : answer.ValueKind == JsonValueKind.Object ? new[] { answer } : Array.Empty<JsonElement>();
+            }
             async Task<JsonElement> Read(int id) => byId == null
                 ? (await List()).Single(r => r.GetProperty(key).GetInt32() == id)
                 : await Get($"api/{route}/{byId}?id={id}");
 
             await Post($"api/{route}/add", row(first));
-            await Post($"api/{route}/add", row(second));
+            if (!single)
+                await Post($"api/{route}/add", row(second));
             var rows = await List();
-            Assert.Contains(rows, r => r.GetProperty(field).ToString() == second);
+            Assert.True(single || rows.Any(r => r.GetProperty(field).ToString() == second));
             int id = rows.Single(r => r.GetProperty(field).ToString() == first).GetProperty(key).GetInt32();
             Assert.Equal(first, (await Read(id)).GetProperty(field).ToString());
 
@@ -71,7 +78,7 @@ namespace Api.Tests
         protected async Task<JsonElement> Get(string url)
         {
             var response = await Client.GetAsync(url);
-            Assert.Equal(200, (int)response.StatusCode);
+            Assert.True(response.IsSuccessStatusCode, $"{url}: {(int)response.StatusCode}");
             var text = await response.Content.ReadAsStringAsync();
             return text.Length == 0 ? default : JsonDocument.Parse(text).RootElement;
         }
