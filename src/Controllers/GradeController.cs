@@ -59,7 +59,7 @@ namespace WELLETOR.Api.Controllers
             NotaDal gradeDal = new NotaDal(_dapper);
             try
             {
-                gradeDal.UpdateGrade(grade);
+                gradeDal.DeleteGrade(grade);
                 return Ok();
             }
             catch (Exception ex)

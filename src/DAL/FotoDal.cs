@@ -116,18 +116,13 @@ namespace WELLETOR.Api.DAL
         /// <returns>True if operation success.</returns>
         public bool DeletePhoto(Foto photo)
         {
-            // All fields of the photo are sent, not only the id.
+            // Only the id is sent when deleting.
             var parameters = new DynamicParameters();
             parameters.Add("pid", photo.Id, DbType.Int32);
-            parameters.Add("pidEstudiante", photo.IdEstudiante, DbType.Int32);
-            parameters.Add("pfecha", photo.Fecha, DbType.DateTime);
-            parameters.Add("pdetalle", photo.Detalle, DbType.String);
-            parameters.Add("ppath", photo.Path, DbType.String);
 
             try
             {
-                // This runs the same procedure as UpdatePhoto with the same parameters.
-                _dapper.Execute("sp_upd_fotos",
+                _dapper.Execute("sp_del_fotos",
                   parameters,
                   commandType: CommandType.StoredProcedure,
                   "DefaultConnection");
