@@ -1163,3 +1163,343 @@ CREATE PROCEDURE sp_upd_temas(pid INT, pidCurso INT, pnombre VARCHAR(255), pperi
 DROP PROCEDURE IF EXISTS sp_del_temas;
 CREATE PROCEDURE sp_del_temas(pid INT)
     DELETE FROM temas WHERE id = pid;
+
+-- Students and their records
+
+DROP PROCEDURE IF EXISTS sp_sel_ausenciasById;
+CREATE PROCEDURE sp_sel_ausenciasById(pid INT)
+    SELECT * FROM ausencias WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_ausenciasByStudent;
+CREATE PROCEDURE sp_sel_ausenciasByStudent(pidEstudiante INT)
+    SELECT * FROM ausencias WHERE idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_sel_ausenciasByCourse;
+CREATE PROCEDURE sp_sel_ausenciasByCourse(pidCursosPorMatricula INT)
+    SELECT * FROM ausencias WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_sel_ausenciasByStudentAndCourse;
+CREATE PROCEDURE sp_sel_ausenciasByStudentAndCourse(pidCursosPorMatricula INT, pidEstudiante INT)
+    SELECT * FROM ausencias WHERE idCursosPorMatricula = pidCursosPorMatricula AND idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_ins_ausencias;
+CREATE PROCEDURE sp_ins_ausencias(pidCursosPorMatricula INT, pidEstudiante INT, pfecha DATE, ptipo VARCHAR(255), pcantidad INT, pdetalle VARCHAR(255))
+    INSERT INTO ausencias (idCursosPorMatricula, idEstudiante, fecha, tipo, cantidad, detalle)
+    VALUES (pidCursosPorMatricula, pidEstudiante, pfecha, ptipo, pcantidad, pdetalle);
+
+DROP PROCEDURE IF EXISTS sp_upd_ausencias;
+CREATE PROCEDURE sp_upd_ausencias(pid INT, pidCursosPorMatricula INT, pidEstudiante INT, pfecha DATE, ptipo VARCHAR(255), pcantidad INT, pdetalle VARCHAR(255))
+    UPDATE ausencias SET
+        idCursosPorMatricula = pidCursosPorMatricula,
+        idEstudiante = pidEstudiante,
+        fecha = pfecha,
+        tipo = ptipo,
+        cantidad = pcantidad,
+        detalle = pdetalle
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_upd_ausenciasDetail;
+CREATE PROCEDURE sp_upd_ausenciasDetail(pid INT, pdetalle VARCHAR(255))
+    UPDATE ausencias SET
+        detalle = pdetalle
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_ausencias;
+CREATE PROCEDURE sp_del_ausencias(pid INT)
+    DELETE FROM ausencias WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaestudianteById;
+CREATE PROCEDURE sp_sel_cursospormatriculaestudianteById(pid INT)
+    SELECT * FROM cursospormatriculaestudiante WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_cursospormatriculaestudianteByCourse;
+CREATE PROCEDURE sp_sel_cursospormatriculaestudianteByCourse(pidCursoPorMatricula INT)
+    SELECT * FROM cursospormatriculaestudiante WHERE idCursoPorMatricula = pidCursoPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_ins_cursospormatriculaestudiante;
+CREATE PROCEDURE sp_ins_cursospormatriculaestudiante(pidCursoPorMatricula INT, pidEstudiante INT, pfechaMatricula DATETIME)
+    INSERT INTO cursospormatriculaestudiante (idCursoPorMatricula, idEstudiante, fechaMatricula)
+    VALUES (pidCursoPorMatricula, pidEstudiante, pfechaMatricula);
+
+DROP PROCEDURE IF EXISTS sp_upd_cursospormatriculaestudiante;
+CREATE PROCEDURE sp_upd_cursospormatriculaestudiante(pid INT, pidCursoPorMatricula INT, pidEstudiante INT, pfechaMatricula DATETIME, pEstado INT)
+    UPDATE cursospormatriculaestudiante SET
+        idCursoPorMatricula = pidCursoPorMatricula,
+        idEstudiante = pidEstudiante,
+        fechaMatricula = pfechaMatricula,
+        estado = pEstado
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_cursospormatriculaestudiante;
+CREATE PROCEDURE sp_del_cursospormatriculaestudiante(pidCursoPorMatricula INT, pidEstudiante INT)
+    DELETE FROM cursospormatriculaestudiante WHERE idCursoPorMatricula = pidCursoPorMatricula AND idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudiantesById;
+CREATE PROCEDURE sp_sel_estudiantesById(pId INT)
+    SELECT * FROM estudiantes WHERE id = pId;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudianteByUser;
+CREATE PROCEDURE sp_sel_estudianteByUser(pidUsuario INT)
+    SELECT * FROM estudiantes WHERE idUsuario = pidUsuario;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudiantesByAccount;
+CREATE PROCEDURE sp_sel_estudiantesByAccount(pIdCuenta INT)
+    SELECT * FROM estudiantes WHERE idCuenta = pIdCuenta;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudiantesByOrganization;
+CREATE PROCEDURE sp_sel_estudiantesByOrganization(pidOrganizacion INT)
+    SELECT * FROM estudiantes WHERE idOrganizacion = pidOrganizacion;
+
+DROP PROCEDURE IF EXISTS sel_infoestudiante;
+CREATE PROCEDURE sel_infoestudiante(pidEstudiante INT)
+    SELECT i.nombreCurso, i.matricula, i.nombreProfesor, cme.estado, n.notaFinal
+    FROM cursospormatriculaestudiante cme
+    JOIN cursospormatriculainfo i ON i.idCursosPorMatricula = cme.idCursoPorMatricula
+    LEFT JOIN notas n ON n.idEstudiante = cme.idEstudiante AND n.idCursosPorMatricula = cme.idCursoPorMatricula
+    WHERE cme.idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudianteByCoursePerEnrollment;
+CREATE PROCEDURE sp_sel_estudianteByCoursePerEnrollment(pidCursosPorMatricula INT)
+    SELECT e.* FROM estudiantes e
+    JOIN cursospormatriculaestudiante cme ON cme.idEstudiante = e.id
+    WHERE cme.idCursoPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_ins_estudiantes;
+CREATE PROCEDURE sp_ins_estudiantes(pidCuenta INT, pcedula VARCHAR(255), pnombre VARCHAR(255), papellido1 VARCHAR(255), papellido2 VARCHAR(255), pnacionalidad VARCHAR(255), psexo INT, pfechaNacimiento DATETIME, ptelefono VARCHAR(255), pemail VARCHAR(255), pidDistrito INT, pdireccion VARCHAR(255), pmatriculado INT, pbeca INT, ptipoBeca VARCHAR(255), pnivel INT, pgrado INT, pseccion VARCHAR(255), pobservacion VARCHAR(255), pacceso INT, pcurricular INT, pdesertor TINYINT(1), pcongelado TINYINT(1), pactivo TINYINT(1), pencargado VARCHAR(255), pcontactoEnCasoDe VARCHAR(255), pidSede INT, pcarnet VARCHAR(255), pidProvincia INT, pIdCanton INT, pIdOrganizacion INT, pEdad DECIMAL(5,2), pEgresado TINYINT(1), pIndBolsaEmpleo TINYINT(1), pIndPansatia TINYINT(1))
+    INSERT INTO estudiantes (idCuenta, cedula, nombre, apellido1, apellido2, nacionalidad, sexo, fechaNacimiento, telefono, email, idDistrito, direccion, matriculado, beca, tipoBeca, nivel, grado, seccion, observacion, acceso, curricular, desertor, congelado, activo, encargado, contactoEnCasoDe, idSede, carnet, idProvincia, idCanton, idOrganizacion, edad, egresado, indBolsaEmpleo, indPasantia)
+    VALUES (pidCuenta, pcedula, pnombre, papellido1, papellido2, pnacionalidad, psexo, pfechaNacimiento, ptelefono, pemail, pidDistrito, pdireccion, pmatriculado, pbeca, ptipoBeca, pnivel, pgrado, pseccion, pobservacion, pacceso, pcurricular, pdesertor, pcongelado, pactivo, pencargado, pcontactoEnCasoDe, pidSede, pcarnet, pidProvincia, pIdCanton, pIdOrganizacion, pEdad, pEgresado, pIndBolsaEmpleo, pIndPansatia);
+
+DROP PROCEDURE IF EXISTS sp_upd_estudiantes;
+CREATE PROCEDURE sp_upd_estudiantes(pid INT, pidCuenta INT, pcedula VARCHAR(255), pnombre VARCHAR(255), papellido1 VARCHAR(255), papellido2 VARCHAR(255), pnacionalidad VARCHAR(255), psexo INT, pfechaNacimiento DATETIME, ptelefono VARCHAR(255), pemail VARCHAR(255), pidDistrito INT, pdireccion VARCHAR(255), pmatriculado INT, pbeca INT, ptipoBeca VARCHAR(255), pnivel INT, pgrado INT, pseccion VARCHAR(255), pobservacion VARCHAR(255), pacceso INT, pcurricular INT, pdesertor TINYINT(1), pcongelado TINYINT(1), pactivo TINYINT(1), pidUsuario INT, pencargado VARCHAR(255), pcontactoEnCasoDe VARCHAR(255), pidSede INT, pcarnet VARCHAR(255), pidProvincia INT, pIdCanton INT, pIdOrganizacion INT, pEgresado TINYINT(1), pIndBolsaEmpleo TINYINT(1), pIndPansatia TINYINT(1), pEdad DECIMAL(5,2))
+    UPDATE estudiantes SET
+        idCuenta = pidCuenta,
+        cedula = pcedula,
+        nombre = pnombre,
+        apellido1 = papellido1,
+        apellido2 = papellido2,
+        nacionalidad = pnacionalidad,
+        sexo = psexo,
+        fechaNacimiento = pfechaNacimiento,
+        telefono = ptelefono,
+        email = pemail,
+        idDistrito = pidDistrito,
+        direccion = pdireccion,
+        matriculado = pmatriculado,
+        beca = pbeca,
+        tipoBeca = ptipoBeca,
+        nivel = pnivel,
+        grado = pgrado,
+        seccion = pseccion,
+        observacion = pobservacion,
+        acceso = pacceso,
+        curricular = pcurricular,
+        desertor = pdesertor,
+        congelado = pcongelado,
+        activo = pactivo,
+        idUsuario = pidUsuario,
+        encargado = pencargado,
+        contactoEnCasoDe = pcontactoEnCasoDe,
+        idSede = pidSede,
+        carnet = pcarnet,
+        idProvincia = pidProvincia,
+        idCanton = pIdCanton,
+        idOrganizacion = pIdOrganizacion,
+        egresado = pEgresado,
+        indBolsaEmpleo = pIndBolsaEmpleo,
+        indPasantia = pIndPansatia,
+        edad = pEdad
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_estudiantes;
+CREATE PROCEDURE sp_del_estudiantes(pid INT)
+    DELETE FROM estudiantes WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_examenescursoById;
+CREATE PROCEDURE sp_sel_examenescursoById(pid INT)
+    SELECT * FROM examenescurso WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_examenescursoByCourse;
+CREATE PROCEDURE sp_sel_examenescursoByCourse(pidCursosPorMatricula INT)
+    SELECT * FROM examenescurso WHERE idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_ins_examenescurso;
+CREATE PROCEDURE sp_ins_examenescurso(pidCursosPorMatricula INT, ptitulo VARCHAR(255), pfecha DATETIME, phoraInicio VARCHAR(255), phoraFin VARCHAR(255), pdetalle VARCHAR(255))
+    INSERT INTO examenescurso (idCursosPorMatricula, titulo, fecha, horaInicio, horaFin, detalle)
+    VALUES (pidCursosPorMatricula, ptitulo, pfecha, phoraInicio, phoraFin, pdetalle);
+
+DROP PROCEDURE IF EXISTS sp_upd_examenescurso;
+CREATE PROCEDURE sp_upd_examenescurso(pid INT, pidCursosPorMatricula INT, ptitulo VARCHAR(255), pfecha DATETIME, phoraInicio VARCHAR(255), phoraFin VARCHAR(255), pdetalle VARCHAR(255))
+    UPDATE examenescurso SET
+        idCursosPorMatricula = pidCursosPorMatricula,
+        titulo = ptitulo,
+        fecha = pfecha,
+        horaInicio = phoraInicio,
+        horaFin = phoraFin,
+        detalle = pdetalle
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_examenescurso;
+CREATE PROCEDURE sp_del_examenescurso(pid INT)
+    DELETE FROM examenescurso WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_fotosByStudent;
+CREATE PROCEDURE sp_sel_fotosByStudent(pidEstudiante INT)
+    SELECT * FROM fotos WHERE idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_ins_fotos;
+CREATE PROCEDURE sp_ins_fotos(pidEstudiante INT, pfecha DATETIME, pdetalle VARCHAR(255), ppath VARCHAR(255))
+    INSERT INTO fotos (idEstudiante, fecha, detalle, path)
+    VALUES (pidEstudiante, pfecha, pdetalle, ppath);
+
+DROP PROCEDURE IF EXISTS sp_upd_fotos;
+CREATE PROCEDURE sp_upd_fotos(pid INT, pidEstudiante INT, pfecha DATETIME, pdetalle VARCHAR(255), ppath VARCHAR(255))
+    UPDATE fotos SET
+        idEstudiante = pidEstudiante,
+        fecha = pfecha,
+        detalle = pdetalle,
+        path = ppath
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_fotos;
+CREATE PROCEDURE sp_del_fotos(pid INT)
+    DELETE FROM fotos WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_gruposestudiantesById;
+CREATE PROCEDURE sp_sel_gruposestudiantesById(pid INT)
+    SELECT * FROM gruposestudiantes WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_gruposestudiantesByGroup;
+CREATE PROCEDURE sp_sel_gruposestudiantesByGroup(pidGrupo INT)
+    SELECT * FROM gruposestudiantes WHERE idGrupo = pidGrupo;
+
+DROP PROCEDURE IF EXISTS sp_sel_estudianteByGroup;
+CREATE PROCEDURE sp_sel_estudianteByGroup(pidGrupo INT)
+    SELECT e.* FROM estudiantes e
+    JOIN gruposestudiantes ge ON ge.idEstudiante = e.id
+    WHERE ge.idGrupo = pidGrupo;
+
+DROP PROCEDURE IF EXISTS sp_ins_gruposestudiantes;
+CREATE PROCEDURE sp_ins_gruposestudiantes(pidGrupo INT, pidEstudiante INT)
+    INSERT INTO gruposestudiantes (idGrupo, idEstudiante)
+    VALUES (pidGrupo, pidEstudiante);
+
+DROP PROCEDURE IF EXISTS sp_upd_gruposestudiantes;
+CREATE PROCEDURE sp_upd_gruposestudiantes(pid INT, pidGrupo INT, pidEstudiante INT)
+    UPDATE gruposestudiantes SET
+        idGrupo = pidGrupo,
+        idEstudiante = pidEstudiante
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_gruposestudiantes;
+CREATE PROCEDURE sp_del_gruposestudiantes(pid INT)
+    DELETE FROM gruposestudiantes WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_notasById;
+CREATE PROCEDURE sp_sel_notasById(pid INT)
+    SELECT * FROM notas WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_notasByStudent;
+CREATE PROCEDURE sp_sel_notasByStudent(pidEstudiante INT)
+    SELECT * FROM notas WHERE idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_sel_notasByStudentAndCourse;
+CREATE PROCEDURE sp_sel_notasByStudentAndCourse(pidEstudiante INT, pidCursosPorMatricula INT)
+    SELECT * FROM notas WHERE idEstudiante = pidEstudiante AND idCursosPorMatricula = pidCursosPorMatricula;
+
+DROP PROCEDURE IF EXISTS sp_ins_notas;
+CREATE PROCEDURE sp_ins_notas(pidEstudiante INT, pnotaFinal DOUBLE, pconvocatoria1 DOUBLE, pconvocatoria2 DOUBLE, pconvocatoria3 DOUBLE, psuficiencia TINYINT(1), pconvalidacion TINYINT(1), psr TINYINT(1), pconvocatoria1NSP TINYINT(1), pconvocatoria2NSP TINYINT(1), pconvocatoria3NSP TINYINT(1), psuficienciaNSP TINYINT(1), pidCursosPorMatricula INT)
+    INSERT INTO notas (idEstudiante, notaFinal, convocatoria1, convocatoria2, convocatoria3, suficiencia, convalidacion, sr, convocatoria1NSP, convocatoria2NSP, convocatoria3NSP, suficienciaNSP, idCursosPorMatricula)
+    VALUES (pidEstudiante, pnotaFinal, pconvocatoria1, pconvocatoria2, pconvocatoria3, psuficiencia, pconvalidacion, psr, pconvocatoria1NSP, pconvocatoria2NSP, pconvocatoria3NSP, psuficienciaNSP, pidCursosPorMatricula);
+
+DROP PROCEDURE IF EXISTS sp_upd_notas;
+CREATE PROCEDURE sp_upd_notas(pid INT, pidEstudiante INT, pnotaFinal DOUBLE, pconvocatoria1 DOUBLE, pconvocatoria2 DOUBLE, pconvocatoria3 DOUBLE, psuficiencia TINYINT(1), pconvalidacion TINYINT(1), psr TINYINT(1), pconvocatoria1NSP TINYINT(1), pconvocatoria2NSP TINYINT(1), pconvocatoria3NSP TINYINT(1), psuficienciaNSP TINYINT(1), pidCursosPorMatricula INT)
+    UPDATE notas SET
+        idEstudiante = pidEstudiante,
+        notaFinal = pnotaFinal,
+        convocatoria1 = pconvocatoria1,
+        convocatoria2 = pconvocatoria2,
+        convocatoria3 = pconvocatoria3,
+        suficiencia = psuficiencia,
+        convalidacion = pconvalidacion,
+        sr = psr,
+        convocatoria1NSP = pconvocatoria1NSP,
+        convocatoria2NSP = pconvocatoria2NSP,
+        convocatoria3NSP = pconvocatoria3NSP,
+        suficienciaNSP = psuficienciaNSP,
+        idCursosPorMatricula = pidCursosPorMatricula
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_notas;
+CREATE PROCEDURE sp_del_notas(pid INT)
+    DELETE FROM notas WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_notadesgloseById;
+CREATE PROCEDURE sp_sel_notadesgloseById(pid INT)
+    SELECT * FROM notadesglose WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_notadesgloseByGrade;
+CREATE PROCEDURE sp_sel_notadesgloseByGrade(pidNota INT)
+    SELECT * FROM notadesglose WHERE idNota = pidNota;
+
+DROP PROCEDURE IF EXISTS sp_ins_notadesglose;
+CREATE PROCEDURE sp_ins_notadesglose(pidNota INT, prubro VARCHAR(255), pnota DOUBLE, pporcentaje DOUBLE)
+    INSERT INTO notadesglose (idNota, rubro, nota, porcentaje)
+    VALUES (pidNota, prubro, pnota, pporcentaje);
+
+DROP PROCEDURE IF EXISTS sp_upd_notadesglose;
+CREATE PROCEDURE sp_upd_notadesglose(pid INT, pidNota INT, prubro VARCHAR(255), pnota DOUBLE, pporcentaje DOUBLE)
+    UPDATE notadesglose SET
+        idNota = pidNota,
+        rubro = prubro,
+        nota = pnota,
+        porcentaje = pporcentaje
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_notadesglose;
+CREATE PROCEDURE sp_del_notadesglose(pid INT)
+    DELETE FROM notadesglose WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_solicitudById;
+CREATE PROCEDURE sp_sel_solicitudById(pid INT)
+    SELECT * FROM solicitud WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_sel_solicitudByAccount;
+CREATE PROCEDURE sp_sel_solicitudByAccount(pidCuenta INT)
+    SELECT s.* FROM solicitud s
+    JOIN estudiantes e ON e.id = s.idEstudiante
+    WHERE e.idCuenta = pidCuenta;
+
+DROP PROCEDURE IF EXISTS sp_sel_solicitudByStudent;
+CREATE PROCEDURE sp_sel_solicitudByStudent(pidEstudiante INT)
+    SELECT * FROM solicitud WHERE idEstudiante = pidEstudiante;
+
+DROP PROCEDURE IF EXISTS sp_ins_solicitud;
+CREATE PROCEDURE sp_ins_solicitud(pidEstudiante INT, pidCursosMatricula INT, pidTipo INT, pestado VARCHAR(255), pnota VARCHAR(255), pfecha DATETIME)
+    INSERT INTO solicitud (idEstudiante, idCursosMatricula, idTipo, estado, nota, fecha)
+    VALUES (pidEstudiante, pidCursosMatricula, pidTipo, pestado, pnota, pfecha);
+
+DROP PROCEDURE IF EXISTS sp_upd_solicitud;
+CREATE PROCEDURE sp_upd_solicitud(pid INT, pidEstudiante INT, pidCursosMatricula INT, pidTipo INT, pestado VARCHAR(255), pnota VARCHAR(255), pfecha DATETIME)
+    UPDATE solicitud SET
+        idEstudiante = pidEstudiante,
+        idCursosMatricula = pidCursosMatricula,
+        idTipo = pidTipo,
+        estado = pestado,
+        nota = pnota,
+        fecha = pfecha
+    WHERE id = pid;
+
+DROP PROCEDURE IF EXISTS sp_del_solicitud;
+CREATE PROCEDURE sp_del_solicitud(pid INT)
+    DELETE FROM solicitud WHERE id = pid;
+
+-- Enrolls the student in the course per enrollment and marks the student as enrolled.
+DELIMITER //
+DROP PROCEDURE IF EXISTS sp_MatricularEstudiante//
+CREATE PROCEDURE sp_MatricularEstudiante(pIdEstudiante INT, pIdCursoPorMatricula INT, pFechaMatricula DATETIME)
+BEGIN
+    INSERT INTO cursospormatriculaestudiante (idCursoPorMatricula, idEstudiante, fechaMatricula)
+    VALUES (pIdCursoPorMatricula, pIdEstudiante, pFechaMatricula);
+    UPDATE estudiantes SET matriculado = 1 WHERE id = pIdEstudiante;
+END//
+DELIMITER ;
