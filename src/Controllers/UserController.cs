@@ -1,5 +1,6 @@
 using System;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;
 using WELLETOR.Model;
 using WELLETOR.Api.Services;
@@ -45,7 +46,7 @@ namespace WELLETOR.Api.Controllers
 
             }
 
-            if (user.Password  != password)
+            if (new PasswordHasher<Usuarios>().VerifyHashedPassword(user, user.Password, password) == PasswordVerificationResult.Failed)
             {
                 return NotFound("Wrong Password");
 

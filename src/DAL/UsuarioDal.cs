@@ -5,6 +5,7 @@ using WELLETOR.Api.Services;
 using WELLETOR.Model;
 using MySql.Data;
 using Dapper;
+using Microsoft.AspNetCore.Identity;
 
 namespace WELLETOR.Api.DAL
 {
@@ -68,9 +69,8 @@ namespace WELLETOR.Api.DAL
             paramters.Add("pnombre", user.Nombre, DbType.String);
             paramters.Add("papellidos", user.Apellidos, DbType.String);
             paramters.Add("pusuario", user.Usuario, DbType.String);
-            // The password is forwarded exactly as it sits on the object; this class does no
-            // transformation of it.
-            paramters.Add("ppassword", user.Password, DbType.String);
+            // Only a salted hash of the password is stored.
+            paramters.Add("ppassword", new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
             // Every new user is created active regardless of the object's own state.
             paramters.Add("pactivo", true, DbType.Boolean);
             paramters.Add("ptipo", user.Tipo, DbType.String);
@@ -95,7 +95,9 @@ namespace WELLETOR.Api.DAL
             paramters.Add("pnombre", user.Nombre, DbType.String);
             paramters.Add("papellidos", user.Apellidos, DbType.String);
             paramters.Add("pusuario", user.Usuario, DbType.String);
-            paramters.Add("ppassword", user.Password, DbType.String);
+            // A password that differs from the stored hash is a new one and is hashed; the stored hash is kept.
+            Usuarios stored = GetUserById(user.Id);
+            paramters.Add("ppassword", stored != null && stored.Password == user.Password ? user.Password : new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
             // Update also forces the active flag to true, so this call cannot deactivate a user.
             paramters.Add("pactivo", true, DbType.Boolean);
             paramters.Add("ptipo", user.Tipo, DbType.String);

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.Json;
 using Xunit;
 
 namespace Api.Tests
@@ -13,11 +14,17 @@ namespace Api.Tests
         {
             var updated = await RoundTrip("user", $"getusersbyaccount?idcuenta={account}", "getuserbyid",
                 t => new { idCuenta = account, nombre = "Ana", usuario = t, password = "p" + t }, "usuario");
-            Assert.Equal("p" + updated.GetProperty("usuario").GetString(), updated.GetProperty("password").GetString());
+            Assert.NotEqual("p" + updated.GetProperty("usuario").GetString(), updated.GetProperty("password").GetString());
 
             string user = Unique("user");
             await Post("api/user/add", new { idCuenta = account, usuario = user, password = "x" });
             Assert.Equal(account, (await Get($"api/user/getuserbyusername?username={user}")).GetProperty("idCuenta").GetInt32());
+
+            // A user updated as it was read keeps its password.
+            var edited = JsonSerializer.SerializeToNode(await Get($"api/user/getuserbyusername?username={user}")).AsObject();
+            edited["nombre"] = "Eva";
+            await Post("api/user/update", edited);
+            Assert.True((await Client.PostAsync($"api/user/authenticate?username={user}&password=x", null)).IsSuccessStatusCode);
 
             var missing = await Client.GetAsync($"api/user/getuserbyusername?username={Unique("nobody")}");
             Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);

@@ -16,8 +16,9 @@ namespace Api.Tests
         public async Task Authenticate_GivesTokenForRightPasswordAndRefusesTheRest()
         {
             string user = Unique("user"), overdue = Unique("overdue");
-            Sql("INSERT INTO usuarios (idCuenta, usuario, password) VALUES (@account, @user, 'secret')", new { account = NewAccount(), user });
-            Sql("INSERT INTO usuarios (idCuenta, usuario, password) VALUES (@account, @overdue, 'secret')", new { account = NewAccount("2020-01-01"), overdue });
+            await Post("api/user/add", new { idCuenta = NewAccount(), usuario = user, password = "secret" });
+            await Post("api/user/add", new { idCuenta = NewAccount("2020-01-01"), usuario = overdue, password = "secret" });
+            Assert.Equal(0, Sql("SELECT COUNT(*) FROM usuarios WHERE usuario = @user AND password = 'secret'", new { user }));
 
             var ok = await Authenticate(user, "secret");
             Assert.Equal(HttpStatusCode.OK, ok.StatusCode);
