@@ -39,6 +39,10 @@ namespace WELLETOR.Api.Controllers
                 || reportRequest.dynamicReportContentRequest.EdadEstudiante
                 || reportRequest.dynamicReportContentRequest.NombreEstudiante
                 || reportRequest.dynamicReportContentRequest.Sexo
+                || reportRequest.dynamicReportContentRequest.CondicionCurso
+                || reportRequest.dynamicReportContentRequest.NombreOrganizacion
+                || reportRequest.dynamicReportParametersRequest.IdOrganizacion > 0
+                || !string.IsNullOrEmpty(reportRequest.dynamicReportParametersRequest.Asistencia)
                 || !string.IsNullOrEmpty(reportRequest.dynamicReportParametersRequest.Cedula)
                 || reportRequest.dynamicReportParametersRequest.Edad > 0
                 || reportRequest.dynamicReportParametersRequest.Sexo > 0
@@ -112,7 +116,10 @@ namespace WELLETOR.Api.Controllers
             if (reportRequest.dynamicReportContentRequest.Matricula ||
                 reportRequest.dynamicReportContentRequest.NombreProfesor ||
                 reportRequest.dynamicReportContentRequest.NombreCurso ||
-                reportRequest.dynamicReportContentRequest.CondicionCurso)
+                reportRequest.dynamicReportContentRequest.CondicionCurso ||
+                reportRequest.dynamicReportParametersRequest.IdModulo > 0 ||
+                reportRequest.dynamicReportParametersRequest.IdMatricula > 0 ||
+                reportRequest.dynamicReportParametersRequest.IdCurso > 0)
             {
                 cpmIsNull = true;
                 if (join)
@@ -213,7 +220,13 @@ namespace WELLETOR.Api.Controllers
                     whereBuilder.Append("m.id = " + reportRequest.dynamicReportParametersRequest.IdModulo);
                 }
                 else
-                    whereBuilder.Append("  and m.id = " + reportRequest.dynamicReportParametersRequest.IdModulo); tableBuilder.Append(" inner join modulos as m on c.idModulo = m.id");
+                    whereBuilder.Append("  and m.id = " + reportRequest.dynamicReportParametersRequest.IdModulo);
+                if (!cursosIsNull)
+                {
+                    tableBuilder.Append(" inner join cursos as c on cpm.idCurso = c.id");
+                    cursosIsNull = true;
+                }
+                tableBuilder.Append(" inner join modulos as m on c.idModulo = m.id");
             }
             if (reportRequest.dynamicReportParametersRequest.IdProfesor > 0)
             {
@@ -293,7 +306,7 @@ namespace WELLETOR.Api.Controllers
                     whereBuilder.Append("  and o.id = " + reportRequest.dynamicReportParametersRequest.IdOrganizacion);
                 if(!organizacionIsNotNull)
                 {
-                    tableBuilder.Append(" organizacion as o inner join Estudiantes e on e.idOrganizacion = o.id");
+                    tableBuilder.Append(" inner join organizacion as o on e.idOrganizacion = o.id");
                 }
             }
             if (reportRequest.dynamicReportParametersRequest.Sexo > 0)
@@ -411,7 +424,7 @@ namespace WELLETOR.Api.Controllers
             }
             if (!string.IsNullOrEmpty(reportRequest.dynamicReportParametersRequest.Asistencia))
             {
-                tableBuilder.Append(" inner join ausencias au");
+                tableBuilder.Append(" inner join ausencias au on au.idEstudiante = e.id");
                 if (isNotClose)
                 {
                     isNotClose = false;
@@ -423,7 +436,7 @@ namespace WELLETOR.Api.Controllers
 
             queryBuilder.Append(builder.ToString());
             queryBuilder.AppendLine(tableBuilder.ToString());
-            if (cursosIsNull && cpmIsNull)
+            if (!isNotClose)
             {
                 queryBuilder.AppendLine(whereBuilder.ToString());
             }

@@ -168,21 +168,35 @@ namespace Api.Tests
             string course = Unique("course");
             int offering = Offering(course), other = Offering("other");
             string first = Unique("a"), second = Unique("b");
-            Enroll(offering, Student(first));
-            Enroll(offering, Student(second));
+            int firstId = Student(first), secondId = Student(second);
+            Enroll(offering, firstId);
+            Enroll(offering, secondId);
             Enroll(other, Student(Unique("c")));
             int idCurso = Sql("SELECT idCurso FROM cursospormatricula WHERE idCursosPorMatricula = @offering", new { offering });
 
-            var request = new
-            {
-                dynamicReportContentRequest = new { nombreEstudiante = true, nombreCurso = true, nombreProfesor = true, matricula = true },
-                dynamicReportParametersRequest = new { idCurso }
-            };
-            var rows = JsonDocument.Parse(await Post("api/dynamicreport/generatereport", request)).RootElement.EnumerateArray().ToArray();
+            async Task<JsonElement[]> Report(object content, object parameters) => JsonDocument.Parse(await Post("api/dynamicreport/generatereport",
+                new { dynamicReportContentRequest = content, dynamicReportParametersRequest = parameters })).RootElement.EnumerateArray().ToArray();
+            async Task<string[]> Names(object parameters) =>
+                (await Report(new { nombreEstudiante = true }, parameters)).Select(r => r.GetProperty("nombreEstudiante").GetString()).OrderBy(n => n).ToArray();
+
+            var rows = await Report(new { nombreEstudiante = true, nombreCurso = true, nombreProfesor = true, matricula = true }, new { idCurso });
             Assert.Equal(new[] { first + "  ", second + "  " }, rows.Select(r => r.GetProperty("nombreEstudiante").GetString()).OrderBy(n => n));
             Assert.All(rows, r => Assert.Equal(course, r.GetProperty("nombreCurso").GetString()));
             Assert.All(rows, r => Assert.Equal("Ana Mora", r.GetProperty("nombreProfesor").GetString()));
             Assert.All(rows, r => Assert.Equal("2026-I", r.GetProperty("matricula").GetString()));
+
+            // Filters without course columns, and the tables that filters and columns join.
+            string cedula = Unique("1-"), tipo = Unique("t");
+            int module = Sql("INSERT INTO modulos (nombre) VALUES ('m')"), organization = Sql("INSERT INTO organizacion (nombre) VALUES ('o')");
+            Sql("UPDATE cursos SET idModulo = @module WHERE id = @idCurso; UPDATE estudiantes SET cedula = @cedula WHERE id = @firstId;" +
+                "UPDATE estudiantes SET idOrganizacion = @organization WHERE id = @secondId", new { module, idCurso, cedula, firstId, organization, secondId });
+            Sql("INSERT INTO ausencias (idEstudiante, tipo) VALUES (@firstId, @tipo), (@secondId, 'other')", new { firstId, secondId, tipo });
+            Assert.Equal(new[] { first + "  " }, await Names(new { cedula }));
+            Assert.Equal(new[] { second + "  " }, await Names(new { idOrganizacion = organization }));
+            Assert.Equal(new[] { first + "  " }, await Names(new { asistencia = tipo }));
+            Assert.Equal(new[] { first + "  ", second + "  " }, await Names(new { idModulo = module }));
+            Assert.Equal(2, (await Report(new { condicionCurso = true }, new { idCurso })).Length);
+            Assert.Contains(await Report(new { nombreCurso = true }, new { }), r => r.GetProperty("nombreCurso").GetString() == course);
         }
     }
 }
