@@ -84,9 +84,7 @@ namespace WELLETOR.Api.DAL
             // code does not check that the weights add up to any total.
             dbPatams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
             dbPatams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
-            // pcantidadTrabajoCotidiano receives the PorcentajeTrabajoCotidiano value, the same
-            // value sent as pporcentajeTrabajoCotidiano.
-            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
+            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
             dbPatams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
             dbPatams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
             dbPatams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);
@@ -120,8 +118,7 @@ namespace WELLETOR.Api.DAL
             dbPatams.Add("pidCurso", cursoDesglose.IdCurso, DbType.Int32);
             dbPatams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
             dbPatams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
-            // As on insert, this parameter carries PorcentajeTrabajoCotidiano.
-            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
+            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
             dbPatams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
             dbPatams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
             dbPatams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);

@@ -6,6 +6,7 @@ namespace WELLETOR.Model
         public int IdCurso { get; set; }
         public int PorcentajeTrabajoCotidiano { get; set; }
         public int PorcentajeTrabajoExtraclase { get; set; }
+        public int CantidadTrabajoCotidiano { get; set; }
         public int PorcentajePrueba1 { get; set; }
         public int PorcentajePrueba2 { get; set; }
         public int PorcentajePrueba3 { get; set; }

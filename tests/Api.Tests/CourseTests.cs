@@ -46,8 +46,9 @@ namespace Api.Tests
         public async Task CourseBreakdowns()
         {
             int course = Sql("INSERT INTO cursos (nombre) VALUES ('c')");
-            await RoundTrip("coursebreakdown", $"getcoursebreakdownbycourse?idCourse={course}", "getcoursebreakdownbyid",
-                t => new { idCurso = course, porcentajePrueba1 = int.Parse(t) }, "porcentajePrueba1", single: true);
+            var updated = await RoundTrip("coursebreakdown", $"getcoursebreakdownbycourse?idCourse={course}", "getcoursebreakdownbyid",
+                t => new { idCurso = course, porcentajePrueba1 = int.Parse(t), porcentajeTrabajoCotidiano = 40, cantidadTrabajoCotidiano = 3 }, "porcentajePrueba1", single: true);
+            Assert.Equal(3, updated.GetProperty("cantidadTrabajoCotidiano").GetInt32());
         }
 
         [Fact]
