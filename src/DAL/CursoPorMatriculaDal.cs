@@ -236,15 +236,15 @@ namespace WELLETOR.Api.DAL
         /// <param name="coursePerEnrollment">The object to update</param>
         public int UpdateCoursePerEnrollment(CursosPorMatricula coursePerEnrollment)
         {
-            // The same two checks as on insert run against the new values. Any row that already
-            // holds those four keys returns 2, and this includes the row being updated.
+            // The same two checks as on insert run against the new values. Another row that already
+            // holds those four keys returns 2; the row being updated is not a clash with itself.
             var existingCoursesPerEnrollment = GetCoursePerEnrollmentByAll(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdCurso, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
             var existingProffesorLecture = GetCoursePerEnrollmentByTeacher(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
             var dbPara = new DynamicParameters();
             // Returns 1 when updated, 2 when the four keys already exist, and 3 when the teacher
             // already has this schedule in the enrollment.
-            if (existingCoursesPerEnrollment == null){
-                if (existingProffesorLecture == null){
+            if (existingCoursesPerEnrollment == null || existingCoursesPerEnrollment.IdCursosPorMatricula == coursePerEnrollment.IdCursosPorMatricula){
+                if (existingProffesorLecture == null || existingProffesorLecture.IdCursosPorMatricula == coursePerEnrollment.IdCursosPorMatricula){
                         // The id picks the row to change. The other values replace its columns.
                         dbPara.Add("pidCursosPorMatricula", coursePerEnrollment.IdCursosPorMatricula, DbType.Int32);
                         dbPara.Add("pidCurso", coursePerEnrollment.IdCurso, DbType.Int32);

@@ -108,7 +108,11 @@ namespace Api.Tests
             Assert.Equal("1", await Post("api/courseperenrollment/add", offering));
             Assert.Equal("2", await Post("api/courseperenrollment/add", offering));
             Assert.Equal("3", await Post("api/courseperenrollment/add", offering with { idCurso = 3 }));
-            Assert.Single((await Get($"api/courseperenrollment/getcourseperenrollmentbyenrollment?idMatricula={enrollment}")).EnumerateArray());
+            int id = Assert.Single((await Get($"api/courseperenrollment/getcourseperenrollmentbyenrollment?idMatricula={enrollment}")).EnumerateArray()).GetProperty("idCursosPorMatricula").GetInt32();
+
+            // The row being updated clashes with neither check: keeping its keys, or changing only the course.
+            Assert.Equal("1", await Post("api/courseperenrollment/update", new { idCursosPorMatricula = id, idMatricula = enrollment, idCurso = 2, idHorario = 5, idProfesor = 7, cupoMaximo = 40 }));
+            Assert.Equal("1", await Post("api/courseperenrollment/update", new { idCursosPorMatricula = id, idMatricula = enrollment, idCurso = 3, idHorario = 5, idProfesor = 7 }));
         }
 
         [Fact]
