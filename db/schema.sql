@@ -531,8 +531,8 @@ CREATE PROCEDURE sp_del_departamentos(pid INT)
     DELETE FROM departamentos WHERE id = pid;
 
 DROP PROCEDURE IF EXISTS sp_sel_distritosByCanton;
-CREATE PROCEDURE sp_sel_distritosByCanton(idDistrito INT)
-    SELECT * FROM distritos WHERE idCanton = idDistrito;
+CREATE PROCEDURE sp_sel_distritosByCanton(pidCanton INT)
+    SELECT * FROM distritos WHERE idCanton = pidCanton;
 
 DROP PROCEDURE IF EXISTS sp_sel_gruposById;
 CREATE PROCEDURE sp_sel_gruposById(pid INT)

@@ -34,7 +34,7 @@ namespace WELLETOR.Api.DAL
             var dbPara = new DynamicParameters();
             // The canton id is sent under the procedure parameter name shown, which must match
             // what the procedure declares.
-            dbPara.Add("idDistrito", idCanton, DbType.Int32);
+            dbPara.Add("pidCanton", idCanton, DbType.Int32);
             // Districts are read with the named connection setting, and a null result is passed on
             // to the caller unchanged.
             var listaDistritos = _dapper.GetAll<Distrito>("sp_sel_distritosByCanton", dbPara, commandType: CommandType.StoredProcedure, configName: "DefaultConnection");
