@@ -98,8 +98,7 @@ namespace WELLETOR.Api.DAL
             // A password that differs from the stored hash is a new one and is hashed; the stored hash is kept.
             Usuarios stored = GetUserById(user.Id);
             paramters.Add("ppassword", stored != null && stored.Password == user.Password ? user.Password : new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
-            // Update also forces the active flag to true, so this call cannot deactivate a user.
-            paramters.Add("pactivo", true, DbType.Boolean);
+            paramters.Add("pactivo", user.Activo, DbType.Boolean);
             paramters.Add("ptipo", user.Tipo, DbType.String);
             paramters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
             try
@@ -109,7 +108,7 @@ namespace WELLETOR.Api.DAL
             }
             catch (Exception e)
             {
-                return false;
+                throw new Exception(e.Message, e.InnerException);
             }
         }
 

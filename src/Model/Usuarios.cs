@@ -8,6 +8,7 @@ namespace WELLETOR.Model
         public string Apellidos { get; set; }
         public string Usuario { get; set; }
         public string Password { get; set; }
+        public bool Activo { get; set; }
         public string Tipo { get; set; }
         public int IdOrganizacion { get; set; }
         public string Token { get; set; }

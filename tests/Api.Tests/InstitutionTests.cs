@@ -20,10 +20,12 @@ namespace Api.Tests
             await Post("api/user/add", new { idCuenta = account, usuario = user, password = "x" });
             Assert.Equal(account, (await Get($"api/user/getuserbyusername?username={user}")).GetProperty("idCuenta").GetInt32());
 
-            // A user updated as it was read keeps its password.
+            // A deactivated user, updated as it was read, stays inactive and keeps its password.
+            Sql("UPDATE usuarios SET activo = 0 WHERE usuario = @user", new { user });
             var edited = JsonSerializer.SerializeToNode(await Get($"api/user/getuserbyusername?username={user}")).AsObject();
             edited["nombre"] = "Eva";
             await Post("api/user/update", edited);
+            Assert.False((await Get($"api/user/getuserbyusername?username={user}")).GetProperty("activo").GetBoolean());
             Assert.True((await Client.PostAsync($"api/user/authenticate?username={user}&password=x", null)).IsSuccessStatusCode);
 
             var missing = await Client.GetAsync($"api/user/getuserbyusername?username={Unique("nobody")}");
