@@ -59,7 +59,7 @@ namespace WELLETOR.Api.Controllers
             CursoPorMatriculaDal courseEnrollmentDal = new CursoPorMatriculaDal(_dapper);
             try
             {
-                courseEnrollmentDal.DeleteCoursePerEnrollmentt(coursePerEnrollment);
+                courseEnrollmentDal.DeleteCoursePerEnrollment(coursePerEnrollment);
                 return Ok();
             }
             catch (Exception msg)

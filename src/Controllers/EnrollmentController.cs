@@ -43,7 +43,7 @@ namespace WELLETOR.Api.Controllers
             MatriculaDal enrollmentDal = new MatriculaDal(_dapper);
             try
             {
-                enrollmentDal.UpdatetEnrollment(enrollment);
+                enrollmentDal.UpdateEnrollment(enrollment);
                 return Ok();
             }
             catch (Exception ex)

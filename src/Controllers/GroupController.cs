@@ -70,12 +70,12 @@ namespace WELLETOR.Api.Controllers
 
         [HttpGet]
         [Route("getgrouptbyid")]
-        public IActionResult GetGrouptById(int id)
+        public IActionResult GetGroupById(int id)
         {
             GrupoDal groupDal = new GrupoDal(_dapper);
             try
             {
-                var result = groupDal.GetGrouptById(id);
+                var result = groupDal.GetGroupById(id);
                 return Ok(result);
             }
             catch (Exception ex)

@@ -280,7 +280,7 @@ namespace WELLETOR.Api.DAL
         /// Delete a Curso per enrollment
         /// </summary>
         /// <param name="coursePerEnrollment"> The object to delete </param>
-        public bool DeleteCoursePerEnrollmentt(CursosPorMatricula coursePerEnrollment)
+        public bool DeleteCoursePerEnrollment(CursosPorMatricula coursePerEnrollment)
         {
             // Only the id is read from the object, so a caller may pass an instance with just that
             // set.

@@ -29,7 +29,7 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         /// <param name="id">Represents the id of the Grupo assigned by Db.</param>
         /// <returns>Returns the Grupo with the specified id or null.</returns>
-        public Grupo GetGrouptById(int id)
+        public Grupo GetGroupById(int id)
         {
             var parameters = new DynamicParameters();
             parameters.Add("pid", id, DbType.Int32);

@@ -133,7 +133,7 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         /// <param name="enrollment"></param>
         /// <returns></returns>
-        public bool UpdatetEnrollment(Matricula enrollment)
+        public bool UpdateEnrollment(Matricula enrollment)
         {
 
             var dbPara = new DynamicParameters();
