@@ -24,7 +24,7 @@ namespace WELLETOR.Api.Controllers
 
         [HttpPost]
         [Route("add")]
-        public IActionResult AddCoursePerEnrollment(CursoDesglose courseBreakdown)
+        public IActionResult AddCourseBreakdown(CursoDesglose courseBreakdown)
         {
             CursoDesgloseDal ad = new CursoDesgloseDal(_dapper);
 
@@ -42,7 +42,7 @@ namespace WELLETOR.Api.Controllers
 
         [HttpPost]
         [Route("update")]
-        public IActionResult UpdateCoursePerEnrollment(CursoDesglose courseBreakdown)
+        public IActionResult UpdateCourseBreakdown(CursoDesglose courseBreakdown)
         {
             CursoDesgloseDal ad = new CursoDesgloseDal(_dapper);
 
@@ -60,7 +60,7 @@ namespace WELLETOR.Api.Controllers
 
         [HttpPost]
         [Route("delete")]
-        public IActionResult DeleteCoursePerEnrollment(CursoDesglose courseBreakdown)
+        public IActionResult DeleteCourseBreakdown(CursoDesglose courseBreakdown)
         {
             CursoDesgloseDal ad = new CursoDesgloseDal(_dapper);
 

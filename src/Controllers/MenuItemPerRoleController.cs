@@ -37,7 +37,7 @@ namespace WELLETOR.Api.Controllers
 
     [HttpPost]
     [Route("add")]
-    public IActionResult AddMenuItemPerRoleByRole(MenuItemPorrol menuItemPorrol)
+    public IActionResult AddMenuItemPerRole(MenuItemPorrol menuItemPorrol)
     {
       var _DAL = new MenuItemPorRolDal(_dapper);
 
@@ -55,7 +55,7 @@ namespace WELLETOR.Api.Controllers
 
     [HttpPost]
     [Route("delete")]
-    public IActionResult DeleteMenuItemPerRoleByRole(MenuItemPorrol menuItemPorrol)
+    public IActionResult DeleteMenuItemPerRole(MenuItemPorrol menuItemPorrol)
     {
       var _DAL = new MenuItemPorRolDal(_dapper);
 

@@ -45,7 +45,7 @@ namespace WELLETOR.Api.Controllers
 
         [HttpPost]
         [Route("update")]
-        public IActionResult UpdateStudent(Profesor teacher)
+        public IActionResult UpdateTeacher(Profesor teacher)
         {
 
             ProfesorDal profesorDal = new ProfesorDal(_dapper);
@@ -66,7 +66,7 @@ namespace WELLETOR.Api.Controllers
 
         [HttpPost]
         [Route("delete")]
-        public IActionResult DeleteStudent(Profesor teacher)
+        public IActionResult DeleteTeacher(Profesor teacher)
         {
 
             ProfesorDal profesorDal = new ProfesorDal(_dapper);
