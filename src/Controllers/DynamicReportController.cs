@@ -52,23 +52,23 @@ namespace WELLETOR.Api.Controllers
                 join = true;
             }
 
+            bool selectIsEmpty = true;
             bool whereIsEmpty = true;
-            bool isNotClose = true;
-            bool profesoresIsNull = false;
-            bool organizacionIsNotNull = false;
-            bool cursosIsNull = false;
-            bool matriculasIsNull = false;
-            bool cpmIsNull = false;
+            bool profesoresJoined = false;
+            bool organizacionJoined = false;
+            bool cursosJoined = false;
+            bool matriculasJoined = false;
+            bool cpmJoined = false;
             if (reportRequest.dynamicReportContentRequest.Cedula)
             {
                 builder.Append("e.cedula");
-                whereIsEmpty = false;
+                selectIsEmpty = false;
             }
             if (reportRequest.dynamicReportContentRequest.NombreEstudiante)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("concat(COALESCE(e.nombre,''),' ',COALESCE(e.apellido1,''), ' ',COALESCE(e.apellido2,''))  as 'NombreEstudiante'");
                 }
                 else
@@ -78,9 +78,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.EdadEstudiante)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("COALESCE(e.edad, 0) edad");
                 }
                 else
@@ -91,9 +91,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.Cedula)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("e.cedula");
                 }
                 else
@@ -103,9 +103,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.Sexo)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("e.sexo");
                 }
                 else
@@ -121,7 +121,7 @@ namespace WELLETOR.Api.Controllers
                 reportRequest.dynamicReportParametersRequest.IdMatricula > 0 ||
                 reportRequest.dynamicReportParametersRequest.IdCurso > 0)
             {
-                cpmIsNull = true;
+                cpmJoined = true;
                 if (join)
                 {
                     tableBuilder.Append(" inner join cursospormatriculaestudiante as cu on cu.idEstudiante = e.id inner join cursospormatricula as cpm on cpm.idCursosPorMatricula = cu.idCursoPorMatricula ");
@@ -134,29 +134,29 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.NombreProfesor)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("concat(p.nombre,' ',p.apellidos)  as 'NombreProfesor'");
                 }
                 else
                 {
                     builder.Append(" ,concat(p.nombre,' ',p.apellidos)  as 'NombreProfesor'");
                 }
-                if(!profesoresIsNull)
+                if(!profesoresJoined)
                 {
                     tableBuilder.Append(" inner join profesores as p  on cpm.idProfesor = p.id"); 
-                    profesoresIsNull = true;
+                    profesoresJoined = true;
                 }
 
 
             }
             if (reportRequest.dynamicReportContentRequest.NombreOrganizacion)
             {
-                organizacionIsNotNull = true;
-                if (whereIsEmpty)
+                organizacionJoined = true;
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("o.nombre as 'NombreOrganizacion'");
                 }
                 else
@@ -167,26 +167,26 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.NombreCurso)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("c.nombre as 'NombreCurso'");
                 }
                 else
                 {
                     builder.Append(" ,c.nombre as 'NombreCurso'");
                 }
-                if(!cursosIsNull)
+                if(!cursosJoined)
                 {
                     tableBuilder.Append(" inner join cursos as c on cpm.idCurso = c.id");
-                    cursosIsNull = true;
+                    cursosJoined = true;
                 }
             }
             if (reportRequest.dynamicReportContentRequest.CondicionCurso)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("COALESCE(cu.estado,'Activo') as 'CondicionCurso'");
                 }
                 else
@@ -196,48 +196,48 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportContentRequest.Matricula)
             {
-                if (whereIsEmpty)
+                if (selectIsEmpty)
                 {
-                    whereIsEmpty = false;
+                    selectIsEmpty = false;
                     builder.Append("ma.nombre as 'Matricula'");
                 }
                 else
                 {
                     builder.Append(" ,ma.nombre as 'Matricula'");
                 }
-                if(!matriculasIsNull)
+                if(!matriculasJoined)
                 {
                     tableBuilder.Append(" inner join matriculas as ma on cpm.idMatricula = ma.id");
-                    matriculasIsNull=true;
+                    matriculasJoined=true;
                 }
             }
 
             if (reportRequest.dynamicReportParametersRequest.IdModulo > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("m.id = " + reportRequest.dynamicReportParametersRequest.IdModulo);
                 }
                 else
                     whereBuilder.Append("  and m.id = " + reportRequest.dynamicReportParametersRequest.IdModulo);
-                if (!cursosIsNull)
+                if (!cursosJoined)
                 {
                     tableBuilder.Append(" inner join cursos as c on cpm.idCurso = c.id");
-                    cursosIsNull = true;
+                    cursosJoined = true;
                 }
                 tableBuilder.Append(" inner join modulos as m on c.idModulo = m.id");
             }
             if (reportRequest.dynamicReportParametersRequest.IdProfesor > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("p.id = " + reportRequest.dynamicReportParametersRequest.IdProfesor);
                 }
                 else
                     whereBuilder.Append("  and p.id = " + reportRequest.dynamicReportParametersRequest.IdProfesor);
-                if (!profesoresIsNull && !cpmIsNull)
+                if (!profesoresJoined && !cpmJoined)
                 {
                     if (join)
                     {
@@ -249,71 +249,71 @@ namespace WELLETOR.Api.Controllers
                         tableBuilder.Append(" cursospormatricula as cpm ");
                         tableBuilder.Append(" inner join profesores as p  on cpm.idProfesor = p.id");
                     }
-                    cpmIsNull = true;
+                    cpmJoined = true;
                 }
-                else if (!profesoresIsNull & cpmIsNull)
+                else if (!profesoresJoined & cpmJoined)
                 { 
                     tableBuilder.Append(" inner join profesores as p  on cpm.idProfesor = p.id");
-                    profesoresIsNull = true;
+                    profesoresJoined = true;
                 }
             }
             if (reportRequest.dynamicReportParametersRequest.IdMatricula > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("ma.id = " + reportRequest.dynamicReportParametersRequest.IdMatricula);
                 }
                 else
                     whereBuilder.Append("  and ma.id = " + reportRequest.dynamicReportParametersRequest.IdMatricula);
-                if (matriculasIsNull || cpmIsNull)
+                if (matriculasJoined || cpmJoined)
                 {
-                    if (!matriculasIsNull & cpmIsNull)
+                    if (!matriculasJoined & cpmJoined)
                     {
                         tableBuilder.Append(" inner join matriculas as ma on cpm.idMatricula = ma.id");
-                        matriculasIsNull = true;
+                        matriculasJoined = true;
 
                     }
                 }
             }
             if (reportRequest.dynamicReportParametersRequest.IdCurso > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("c.id = " + reportRequest.dynamicReportParametersRequest.IdCurso);
                 }
                 else
                     whereBuilder.Append("  and c.id = " + reportRequest.dynamicReportParametersRequest.IdCurso);
-                if (cursosIsNull || cpmIsNull)
+                if (cursosJoined || cpmJoined)
                 {
-                    if (!cursosIsNull & cpmIsNull)
+                    if (!cursosJoined & cpmJoined)
                     {
                         tableBuilder.Append(" inner join cursos as c on cpm.idCurso = c.id");
-                        cursosIsNull = true;
+                        cursosJoined = true;
 
                     }
                 }
             }
             if (reportRequest.dynamicReportParametersRequest.IdOrganizacion > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("o.id = " + reportRequest.dynamicReportParametersRequest.IdOrganizacion);
                 }
                 else
                     whereBuilder.Append("  and o.id = " + reportRequest.dynamicReportParametersRequest.IdOrganizacion);
-                if(!organizacionIsNotNull)
+                if(!organizacionJoined)
                 {
                     tableBuilder.Append(" inner join organizacion as o on e.idOrganizacion = o.id");
                 }
             }
             if (reportRequest.dynamicReportParametersRequest.Sexo > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("e.sexo = " + reportRequest.dynamicReportParametersRequest.Sexo);
                 }
                 else
@@ -321,9 +321,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportParametersRequest.Estado > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     if (reportRequest.dynamicReportParametersRequest.Estado == 1)
                     {
                         whereBuilder.Append("e.desertor = 1");
@@ -372,9 +372,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (reportRequest.dynamicReportParametersRequest.Edad > 0)
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     if (reportRequest.dynamicReportParametersRequest.Edad == 1)
                     {
                         whereBuilder.Append("e.edad >= 15 and e.edad <= 18");
@@ -414,9 +414,9 @@ namespace WELLETOR.Api.Controllers
             }
             if (!string.IsNullOrEmpty(reportRequest.dynamicReportParametersRequest.Cedula))
             {
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("e.cedula = @cedula");
                 }
                 else
@@ -425,9 +425,9 @@ namespace WELLETOR.Api.Controllers
             if (!string.IsNullOrEmpty(reportRequest.dynamicReportParametersRequest.Asistencia))
             {
                 tableBuilder.Append(" inner join ausencias au on au.idEstudiante = e.id");
-                if (isNotClose)
+                if (whereIsEmpty)
                 {
-                    isNotClose = false;
+                    whereIsEmpty = false;
                     whereBuilder.Append("au.tipo = @asistencia");
                 }
                 else
@@ -436,7 +436,7 @@ namespace WELLETOR.Api.Controllers
 
             queryBuilder.Append(builder.ToString());
             queryBuilder.AppendLine(tableBuilder.ToString());
-            if (!isNotClose)
+            if (!whereIsEmpty)
             {
                 queryBuilder.AppendLine(whereBuilder.ToString());
             }
