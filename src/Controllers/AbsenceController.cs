@@ -121,7 +121,7 @@ namespace WELLETOR.Api.Controllers
 
             try
             {
-                List<Ausencia> absences = new List<Ausencia>();
+                List<Ausencia> absences;
 
                 if (!filtrar)
                 {
@@ -148,9 +148,7 @@ namespace WELLETOR.Api.Controllers
 
             try
             {
-                List<Ausencia> absences = new List<Ausencia>();
-
-                absences = ad.GetAbsenceByCourse(idCourse);
+                List<Ausencia> absences = ad.GetAbsenceByCourse(idCourse);
 
                 return Ok(absences);
             }
@@ -168,9 +166,7 @@ namespace WELLETOR.Api.Controllers
 
             try
             {
-                List<Ausencia> absences = new List<Ausencia>();
-
-                absences = ad.GetAbsenceByCourseAndStudent(idCourse, idStudent);
+                List<Ausencia> absences = ad.GetAbsenceByCourseAndStudent(idCourse, idStudent);
 
                 return Ok(absences);
             }

@@ -122,7 +122,7 @@ namespace WELLETOR.Api.DAL
             {
                 // The count returned by Execute is not read, so true means no exception was
                 // raised, even if no row changed.
-                var result = _dapper.Execute("sp_ins_notas", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_notas", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -160,7 +160,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_upd_notas", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_notas", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -182,7 +182,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_del_notas", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_notas", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }

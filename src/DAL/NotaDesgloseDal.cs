@@ -81,7 +81,7 @@ namespace WELLETOR.Api.DAL
             try
             {
                 // The affected-row count is not read, so true does not depend on it.
-                var result = _dapper.Execute("sp_ins_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -108,7 +108,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_upd_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -129,7 +129,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_del_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_notadesglose", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }

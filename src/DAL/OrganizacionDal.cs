@@ -81,7 +81,7 @@ namespace WELLETOR.Api.DAL
             {
                 // The affected-row count is not read, so true means only that no exception was
                 // raised.
-                var result = _dapper.Execute("sp_ins_organizacion", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_organizacion", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -109,7 +109,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_upd_organizacion", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_organizacion", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -130,7 +130,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_del_organizacion", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_organizacion", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }

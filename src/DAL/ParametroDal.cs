@@ -78,7 +78,7 @@ namespace WELLETOR.Api.DAL
             {
                 // The affected-row count is not read; true means only that no exception was
                 // raised.
-                var result = _dapper.Execute("sp_ins_parametros", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_parametros", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -104,7 +104,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_upd_parametros", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_parametros", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
@@ -125,7 +125,7 @@ namespace WELLETOR.Api.DAL
 
             try
             {
-                var result = _dapper.Execute("sp_del_parametros", dbPara, commandType: CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_parametros", dbPara, commandType: CommandType.StoredProcedure);
 
                 return true;
             }
