@@ -141,63 +141,61 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool InsertStudent(Estudiante student)
         {
-            {
-                DynamicParameters param = new DynamicParameters();
-                param.Add("pidCuenta", student.IdCuenta, dbType: DbType.Int32);
-                param.Add("pcedula", student.Cedula, dbType: DbType.String);
-                param.Add("pnombre", student.Nombre, dbType: DbType.String);
-                param.Add("papellido1", student.Apellido1, dbType: DbType.String);
-                param.Add("papellido2", student.Apellido2, dbType: DbType.String);
-                param.Add("pnacionalidad", student.Nacionalidad, dbType: DbType.String);
-                param.Add("psexo", student.Sexo, dbType: DbType.Int32);
-                // FechaNacimiento is sent as DateTime. Edad is sent separately as Decimal, and
-                // nothing in this method derives one from the other.
-                param.Add("pfechaNacimiento", student.FechaNacimiento, dbType: DbType.DateTime);
-                param.Add("ptelefono", student.Telefono, dbType: DbType.String);
-                param.Add("pemail", student.Email, dbType: DbType.String);
-                param.Add("pidDistrito", student.IdDistrito, dbType: DbType.Int32);
-                param.Add("pdireccion", student.Direccion, dbType: DbType.String);
-                param.Add("pmatriculado", student.Matriculado, dbType: DbType.Int32);
-                param.Add("pbeca", student.Beca, dbType: DbType.Int32);
-                param.Add("ptipoBeca", student.TipoBeca, dbType: DbType.String);
-                param.Add("pnivel", student.Nivel, dbType: DbType.Int32);
-                param.Add("pgrado", student.Grado, dbType: DbType.Int32);
-                param.Add("pseccion", student.Seccion, dbType: DbType.String);
-                param.Add("pobservacion", student.Observacion, dbType: DbType.String);
-                param.Add("pacceso", student.Acceso, dbType: DbType.Int32);
-                param.Add("pcurricular", student.Curricular, dbType: DbType.Int32);
-                // Desertor, Congelado, Activo and the last three flags are sent as Boolean, while
-                // Matriculado, Beca, Acceso and Curricular are sent as Int32. The types must match
-                // the procedure's declarations.
-                param.Add("pdesertor", student.Desertor, dbType: DbType.Boolean);
-                param.Add("pcongelado", student.Congelado, dbType: DbType.Boolean);
-                param.Add("pactivo", student.Activo, dbType: DbType.Boolean);
-                param.Add("pencargado", student.Encargado, dbType: DbType.String);
-                param.Add("pcontactoEnCasoDe", student.ContactoEnCasode, dbType: DbType.String);
-                param.Add("pidSede", student.IdSede, dbType: DbType.Int32);
-                param.Add("pcarnet", student.Carnet, dbType: DbType.String);
-                param.Add("pidProvincia", student.IdProvincia, dbType: DbType.Int32);
-                param.Add("pIdCanton", student.IdCanton, dbType: DbType.Int32);
-                param.Add("pIdOrganizacion", student.IdOrganizacion, dbType: DbType.Int32);
-                param.Add("pEdad", student.Edad, dbType: DbType.Decimal);
-                param.Add("pEgresado", student.Egresado, dbType: DbType.Boolean);
-                param.Add("pIndBolsaEmpleo", student.IndBolsaEmpleo, dbType: DbType.Boolean);
-                // The parameter name here is spelled differently from the property it reads. The
-                // procedure parameter must use this exact spelling.
-                param.Add("pIndPansatia", student.IndPasantia, dbType: DbType.Boolean);
+            DynamicParameters param = new DynamicParameters();
+            param.Add("pidCuenta", student.IdCuenta, dbType: DbType.Int32);
+            param.Add("pcedula", student.Cedula, dbType: DbType.String);
+            param.Add("pnombre", student.Nombre, dbType: DbType.String);
+            param.Add("papellido1", student.Apellido1, dbType: DbType.String);
+            param.Add("papellido2", student.Apellido2, dbType: DbType.String);
+            param.Add("pnacionalidad", student.Nacionalidad, dbType: DbType.String);
+            param.Add("psexo", student.Sexo, dbType: DbType.Int32);
+            // FechaNacimiento is sent as DateTime. Edad is sent separately as Decimal, and
+            // nothing in this method derives one from the other.
+            param.Add("pfechaNacimiento", student.FechaNacimiento, dbType: DbType.DateTime);
+            param.Add("ptelefono", student.Telefono, dbType: DbType.String);
+            param.Add("pemail", student.Email, dbType: DbType.String);
+            param.Add("pidDistrito", student.IdDistrito, dbType: DbType.Int32);
+            param.Add("pdireccion", student.Direccion, dbType: DbType.String);
+            param.Add("pmatriculado", student.Matriculado, dbType: DbType.Int32);
+            param.Add("pbeca", student.Beca, dbType: DbType.Int32);
+            param.Add("ptipoBeca", student.TipoBeca, dbType: DbType.String);
+            param.Add("pnivel", student.Nivel, dbType: DbType.Int32);
+            param.Add("pgrado", student.Grado, dbType: DbType.Int32);
+            param.Add("pseccion", student.Seccion, dbType: DbType.String);
+            param.Add("pobservacion", student.Observacion, dbType: DbType.String);
+            param.Add("pacceso", student.Acceso, dbType: DbType.Int32);
+            param.Add("pcurricular", student.Curricular, dbType: DbType.Int32);
+            // Desertor, Congelado, Activo and the last three flags are sent as Boolean, while
+            // Matriculado, Beca, Acceso and Curricular are sent as Int32. The types must match
+            // the procedure's declarations.
+            param.Add("pdesertor", student.Desertor, dbType: DbType.Boolean);
+            param.Add("pcongelado", student.Congelado, dbType: DbType.Boolean);
+            param.Add("pactivo", student.Activo, dbType: DbType.Boolean);
+            param.Add("pencargado", student.Encargado, dbType: DbType.String);
+            param.Add("pcontactoEnCasoDe", student.ContactoEnCasode, dbType: DbType.String);
+            param.Add("pidSede", student.IdSede, dbType: DbType.Int32);
+            param.Add("pcarnet", student.Carnet, dbType: DbType.String);
+            param.Add("pidProvincia", student.IdProvincia, dbType: DbType.Int32);
+            param.Add("pIdCanton", student.IdCanton, dbType: DbType.Int32);
+            param.Add("pIdOrganizacion", student.IdOrganizacion, dbType: DbType.Int32);
+            param.Add("pEdad", student.Edad, dbType: DbType.Decimal);
+            param.Add("pEgresado", student.Egresado, dbType: DbType.Boolean);
+            param.Add("pIndBolsaEmpleo", student.IndBolsaEmpleo, dbType: DbType.Boolean);
+            // The parameter name here is spelled differently from the property it reads. The
+            // procedure parameter must use this exact spelling.
+            param.Add("pIndPansatia", student.IndPasantia, dbType: DbType.Boolean);
 
-                try
-                {
-                    _dapper.Execute("sp_ins_estudiantes", param, commandType: CommandType.StoredProcedure);
-                    return true;
-                }
-                catch (Exception ex)
-                {
-                    // The rethrown exception is a plain Exception carrying the original message
-                    // and inner exception. Callers that catch a specific provider exception type
-                    // will not see that type here.
-                    throw new Exception(ex.Message, ex.InnerException);
-                }
+            try
+            {
+                _dapper.Execute("sp_ins_estudiantes", param, commandType: CommandType.StoredProcedure);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // The rethrown exception is a plain Exception carrying the original message
+                // and inner exception. Callers that catch a specific provider exception type
+                // will not see that type here.
+                throw new Exception(ex.Message, ex.InnerException);
             }
         }
         /// <summary>

@@ -50,7 +50,7 @@ namespace WELLETOR.Api.DAL
             if (courseExam == null)
             {
                 return null;
-            };
+            }
 
             return courseExam;
         }
@@ -74,7 +74,7 @@ namespace WELLETOR.Api.DAL
             if (courseExam == null)
             {
                 return null;
-            };
+            }
 
             return courseExam;
         }

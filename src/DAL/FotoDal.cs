@@ -42,7 +42,7 @@ namespace WELLETOR.Api.DAL
             if (photo == null)
             {
                 return null;
-            };
+            }
 
             return photo;
         }

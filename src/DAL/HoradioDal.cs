@@ -43,7 +43,7 @@ namespace WELLETOR.Api.DAL
             if (schedule == null)
             {
                 return null;
-            };
+            }
 
             return schedule;
         }
@@ -70,7 +70,7 @@ namespace WELLETOR.Api.DAL
             if (schedule == null)
             {
                 return null;
-            };
+            }
 
             return schedule;
         }
