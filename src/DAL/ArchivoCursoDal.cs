@@ -21,27 +21,27 @@ namespace WELLETOR.Api.DAL
 
         public ArchivoCurso GetCourseArchiveById(int id)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", id, DbType.Int32);
-            return _dapper.Get<ArchivoCurso>("sp_sel_archivoscursoById", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", id, DbType.Int32);
+            return _dapper.Get<ArchivoCurso>("sp_sel_archivoscursoById", parameters, CommandType.StoredProcedure);
         }
 
         public List<ArchivoCurso> GetCourseArchiveByCourse(int idCursosPorMatricula)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCursosPorMatricula", idCursosPorMatricula, DbType.Int32);
-            return _dapper.GetAll<ArchivoCurso>("sp_sel_archivoscursoByCourse", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCursosPorMatricula", idCursosPorMatricula, DbType.Int32);
+            return _dapper.GetAll<ArchivoCurso>("sp_sel_archivoscursoByCourse", parameters, CommandType.StoredProcedure);
         }
 
         public bool InsertCourseArchive(ArchivoCurso courseArchive)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCursosPorMatricula", courseArchive.IdCursosPorMatricula, DbType.Int32);
-            paramters.Add("pnombre", courseArchive.Nombre, DbType.String);
-            paramters.Add("ppath", courseArchive.Path, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCursosPorMatricula", courseArchive.IdCursosPorMatricula, DbType.Int32);
+            parameters.Add("pnombre", courseArchive.Nombre, DbType.String);
+            parameters.Add("ppath", courseArchive.Path, DbType.String);
             try
             {
-                _dapper.Execute("sp_ins_archivoscurso", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_archivoscurso", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -52,14 +52,14 @@ namespace WELLETOR.Api.DAL
 
         public bool UpdateCourseArchive(ArchivoCurso courseArchive)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", courseArchive.Id, DbType.Int32);
-            paramters.Add("pidCursosPorMatricula", courseArchive.IdCursosPorMatricula, DbType.Int32);
-            paramters.Add("pnombre", courseArchive.Nombre, DbType.String);
-            paramters.Add("ppath", courseArchive.Path, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", courseArchive.Id, DbType.Int32);
+            parameters.Add("pidCursosPorMatricula", courseArchive.IdCursosPorMatricula, DbType.Int32);
+            parameters.Add("pnombre", courseArchive.Nombre, DbType.String);
+            parameters.Add("ppath", courseArchive.Path, DbType.String);
             try
             {
-                _dapper.Execute("sp_upd_archivoscurso", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_archivoscurso", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -70,11 +70,11 @@ namespace WELLETOR.Api.DAL
 
         public bool DeleteCourseArchive(ArchivoCurso courseArchive)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", courseArchive.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", courseArchive.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_archivoscurso", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_archivoscurso", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)

@@ -21,26 +21,26 @@ namespace WELLETOR.Api.DAL
 
         public Atinencia GetAttinenceById(int id)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", id, DbType.Int32);
-            return _dapper.Get<Atinencia>("sp_sel_atinenciasById", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", id, DbType.Int32);
+            return _dapper.Get<Atinencia>("sp_sel_atinenciasById", parameters, CommandType.StoredProcedure);
         }
 
         public List<Atinencia> GetAttinences(int idCuenta)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCuenta", idCuenta, DbType.Int32);
-            return _dapper.GetAll<Atinencia>("sp_sel_atinencias", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCuenta", idCuenta, DbType.Int32);
+            return _dapper.GetAll<Atinencia>("sp_sel_atinencias", parameters, CommandType.StoredProcedure);
         }
 
         public bool InsertAttinence(Atinencia attinence)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pnombre", attinence.Nombre, DbType.String);
-            paramters.Add("pidCuenta", attinence.IdCuenta, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pnombre", attinence.Nombre, DbType.String);
+            parameters.Add("pidCuenta", attinence.IdCuenta, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_ins_atinencias", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_atinencias", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -51,13 +51,13 @@ namespace WELLETOR.Api.DAL
 
         public bool UpdateAttinence(Atinencia attinence)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", attinence.Id, DbType.Int32);
-            paramters.Add("pnombre", attinence.Nombre, DbType.String);
-            paramters.Add("pidCuenta", attinence.IdCuenta, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", attinence.Id, DbType.Int32);
+            parameters.Add("pnombre", attinence.Nombre, DbType.String);
+            parameters.Add("pidCuenta", attinence.IdCuenta, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_upd_atinencias", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_atinencias", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -68,11 +68,11 @@ namespace WELLETOR.Api.DAL
 
         public bool DeleteAttinence(Atinencia attinence)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", attinence.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", attinence.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_atinencias", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_atinencias", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)

@@ -31,12 +31,12 @@ namespace WELLETOR.Api.DAL
         {
             // Parameter names must match the stored procedure's parameter names exactly. Dapper
             // binds them by name, not by position.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", id, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", id, DbType.Int32);
 
             // A single course is read by id. When the procedure returns no row, the result is null
             // and is passed through as null.
-            var result = _dapper.Get<Curso>("sp_sel_cursosById", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.Get<Curso>("sp_sel_cursosById", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             // Callers must handle null as "no course with this id". No exception is raised for a
             // missing course.
@@ -57,12 +57,12 @@ namespace WELLETOR.Api.DAL
         {
             // The module id is sent as pidModulo, the same name used when a course is inserted or
             // updated.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pidModulo", idModule, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pidModulo", idModule, DbType.Int32);
 
             // Courses are read for one module. The shown code returns null only when the helper
             // itself yields null.
-            var result = _dapper.GetAll<Curso>("sp_sel_cursosByModule", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.GetAll<Curso>("sp_sel_cursosByModule", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -80,12 +80,12 @@ namespace WELLETOR.Api.DAL
         {
             // This parameter is named idCuenta without the "p" prefix the other procedures use. It
             // must keep that exact name for sp_sel_cursosByAccount.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("idCuenta", idAccount, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("idCuenta", idAccount, DbType.Int32);
 
             // Courses are read for one account id. A null from the helper is passed through
             // unchanged.
-            var result = _dapper.GetAll<Curso>("sp_sel_cursosByAccount", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.GetAll<Curso>("sp_sel_cursosByAccount", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -104,34 +104,34 @@ namespace WELLETOR.Api.DAL
         {
             // Course.Id is not sent here. The stored procedure is expected to assign the key when
             // the course is inserted.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pidModulo", course.Idmodulo, DbType.Int32);
-            dbPatams.Add("pperiodo", course.Periodo, DbType.Int32);
-            dbPatams.Add("pcantidadPruebas", course.CantidadPruebas, DbType.Int32);
-            dbPatams.Add("pcantidadTrabajoCotidiano", course.CantidadTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pcantidadExtraclase", course.CantidadExtraclase, DbType.Int32);
-            dbPatams.Add("pcantidadTareas", course.CantidadTareas, DbType.Int32);
-            dbPatams.Add("pcantidadProyectos", course.CantidadProyectos, DbType.Int32);
-            dbPatams.Add("pcantidadSesiones", course.CantidadSesiones, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pidModulo", course.Idmodulo, DbType.Int32);
+            dbParams.Add("pperiodo", course.Periodo, DbType.Int32);
+            dbParams.Add("pcantidadPruebas", course.CantidadPruebas, DbType.Int32);
+            dbParams.Add("pcantidadTrabajoCotidiano", course.CantidadTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pcantidadExtraclase", course.CantidadExtraclase, DbType.Int32);
+            dbParams.Add("pcantidadTareas", course.CantidadTareas, DbType.Int32);
+            dbParams.Add("pcantidadProyectos", course.CantidadProyectos, DbType.Int32);
+            dbParams.Add("pcantidadSesiones", course.CantidadSesiones, DbType.Int32);
             // The four deadline dates are sent as DateTime. Any time-of-day part is passed on as
             // it stands.
-            dbPatams.Add("pfechaLimiteNotaFinal", course.FechaLimiteNotaFinal, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria1", course.FechaLimiteConvocatoria1, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria2", course.FechaLimiteConvocatoria2, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria3", course.FechaLimiteConvocatoria3, DbType.DateTime);
-            dbPatams.Add("pacta", course.Acta, DbType.String);
+            dbParams.Add("pfechaLimiteNotaFinal", course.FechaLimiteNotaFinal, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria1", course.FechaLimiteConvocatoria1, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria2", course.FechaLimiteConvocatoria2, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria3", course.FechaLimiteConvocatoria3, DbType.DateTime);
+            dbParams.Add("pacta", course.Acta, DbType.String);
             // Flotante and AnnoEquiparacion are both sent as booleans.
-            dbPatams.Add("pflotante", course.Flotante, DbType.Boolean);
-            dbPatams.Add("pannoEquiparacion", course.AnnoEquiparacion, DbType.Boolean);
-            dbPatams.Add("pnombre", course.Nombre, DbType.String);
-            dbPatams.Add("pdescripcion", course.Descripcion, DbType.String);
-            dbPatams.Add("prequerimientoEdad", course.RequerimientoEdad, DbType.Int32);
+            dbParams.Add("pflotante", course.Flotante, DbType.Boolean);
+            dbParams.Add("pannoEquiparacion", course.AnnoEquiparacion, DbType.Boolean);
+            dbParams.Add("pnombre", course.Nombre, DbType.String);
+            dbParams.Add("pdescripcion", course.Descripcion, DbType.String);
+            dbParams.Add("prequerimientoEdad", course.RequerimientoEdad, DbType.Int32);
 
             try
             {
                 // True is returned only when the procedure runs without throwing. A procedure that
                 // changes no rows still yields true.
-                _dapper.Execute("sp_ins_cursos", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_ins_cursos", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -151,31 +151,31 @@ namespace WELLETOR.Api.DAL
         {
             // Update sends the same fields as insert, plus pid. Course.Id must identify an
             // existing row for the update to affect anything.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", course.Id, DbType.Int32);
-            dbPatams.Add("pidModulo", course.Idmodulo, DbType.Int32);
-            dbPatams.Add("pperiodo", course.Periodo, DbType.Int32);
-            dbPatams.Add("pcantidadPruebas", course.CantidadPruebas, DbType.Int32);
-            dbPatams.Add("pcantidadTrabajoCotidiano", course.CantidadTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pcantidadExtraclase", course.CantidadExtraclase, DbType.Int32);
-            dbPatams.Add("pcantidadTareas", course.CantidadTareas, DbType.Int32);
-            dbPatams.Add("pcantidadProyectos", course.CantidadProyectos, DbType.Int32);
-            dbPatams.Add("pcantidadSesiones", course.CantidadSesiones, DbType.Int32);
-            dbPatams.Add("pfechaLimiteNotaFinal", course.FechaLimiteNotaFinal, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria1", course.FechaLimiteConvocatoria1, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria2", course.FechaLimiteConvocatoria2, DbType.DateTime);
-            dbPatams.Add("pfechaLimiteConvocatoria3", course.FechaLimiteConvocatoria3, DbType.DateTime);
-            dbPatams.Add("pacta", course.Acta, DbType.String);
-            dbPatams.Add("pflotante", course.Flotante, DbType.Boolean);
-            dbPatams.Add("pannoEquiparacion", course.AnnoEquiparacion, DbType.Boolean);
-            dbPatams.Add("pnombre", course.Nombre, DbType.String);
-            dbPatams.Add("pdescripcion", course.Descripcion, DbType.String);
-            dbPatams.Add("prequerimientoEdad", course.RequerimientoEdad, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", course.Id, DbType.Int32);
+            dbParams.Add("pidModulo", course.Idmodulo, DbType.Int32);
+            dbParams.Add("pperiodo", course.Periodo, DbType.Int32);
+            dbParams.Add("pcantidadPruebas", course.CantidadPruebas, DbType.Int32);
+            dbParams.Add("pcantidadTrabajoCotidiano", course.CantidadTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pcantidadExtraclase", course.CantidadExtraclase, DbType.Int32);
+            dbParams.Add("pcantidadTareas", course.CantidadTareas, DbType.Int32);
+            dbParams.Add("pcantidadProyectos", course.CantidadProyectos, DbType.Int32);
+            dbParams.Add("pcantidadSesiones", course.CantidadSesiones, DbType.Int32);
+            dbParams.Add("pfechaLimiteNotaFinal", course.FechaLimiteNotaFinal, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria1", course.FechaLimiteConvocatoria1, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria2", course.FechaLimiteConvocatoria2, DbType.DateTime);
+            dbParams.Add("pfechaLimiteConvocatoria3", course.FechaLimiteConvocatoria3, DbType.DateTime);
+            dbParams.Add("pacta", course.Acta, DbType.String);
+            dbParams.Add("pflotante", course.Flotante, DbType.Boolean);
+            dbParams.Add("pannoEquiparacion", course.AnnoEquiparacion, DbType.Boolean);
+            dbParams.Add("pnombre", course.Nombre, DbType.String);
+            dbParams.Add("pdescripcion", course.Descripcion, DbType.String);
+            dbParams.Add("prequerimientoEdad", course.RequerimientoEdad, DbType.Int32);
 
             try
             {
                 // True means the procedure ran, not that a row matched pid.
-                _dapper.Execute("sp_upd_cursos", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_upd_cursos", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -193,14 +193,14 @@ namespace WELLETOR.Api.DAL
         public bool DeleteCourse(Curso course)
         {
             // Only Course.Id is used to delete. All other fields of the passed object are ignored.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", course.Id, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", course.Id, DbType.Int32);
 
             try
             {
                 // The result does not depend on whether a row with that id existed. Only a thrown
                 // error stops the true return.
-                _dapper.Execute("sp_del_cursos", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_del_cursos", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }

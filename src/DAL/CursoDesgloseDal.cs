@@ -31,11 +31,11 @@ namespace WELLETOR.Api.DAL
         public CursoDesglose GetCourseBreakdownById(int id)
         {
             // Looks up one breakdown by its own id, not by course id.
-            var dbPatams = new  DynamicParameters();
-            dbPatams.Add("pid", id, DbType.Int32);
+            var dbParams = new  DynamicParameters();
+            dbParams.Add("pid", id, DbType.Int32);
 
             // No matching row gives null, which is returned to the caller as is.
-            var result = _dapper.Get<CursoDesglose>("sp_sel_cursosdesgloseById", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.Get<CursoDesglose>("sp_sel_cursosdesgloseById", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -54,12 +54,12 @@ namespace WELLETOR.Api.DAL
         {
             // The course id is sent as pidCurso, the same name the insert and update procedures
             // use for the owning course.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pidCurso", id, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pidCurso", id, DbType.Int32);
 
             // Only a single breakdown is returned for a course. Get is used here, not GetAll, so a
             // course is treated as having one breakdown.
-            var result = _dapper.Get<CursoDesglose>("sp_sel_cursosdesgloseByCourse", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.Get<CursoDesglose>("sp_sel_cursosdesgloseByCourse", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -76,25 +76,25 @@ namespace WELLETOR.Api.DAL
         /// <returns>True or false depending on whether the course breakdown was saved.</returns>
         public bool InsertCourseBreakdown(CursoDesglose cursoDesglose)
         {
-            var dbPatams = new DynamicParameters();
+            var dbParams = new DynamicParameters();
             // IdCurso links the breakdown to its course. The breakdown's own Id is not sent on
             // insert.
-            dbPatams.Add("pidCurso", cursoDesglose.IdCurso, DbType.Int32);
+            dbParams.Add("pidCurso", cursoDesglose.IdCurso, DbType.Int32);
             // Each weight is sent as an Int32, so whole-number percentages are assumed. The shown
             // code does not check that the weights add up to any total.
-            dbPatams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
-            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);
-            dbPatams.Add("pporcentajeConcepto", cursoDesglose.PorcentajeConcepto, DbType.Int32);
-            dbPatams.Add("pporcentajeAsistencia", cursoDesglose.PorcentajeAsistencia, DbType.Int32);
+            dbParams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
+            dbParams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
+            dbParams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
+            dbParams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);
+            dbParams.Add("pporcentajeConcepto", cursoDesglose.PorcentajeConcepto, DbType.Int32);
+            dbParams.Add("pporcentajeAsistencia", cursoDesglose.PorcentajeAsistencia, DbType.Int32);
 
             try
             {
                 // Success is reported as true once the procedure returns without error.
-                _dapper.Execute("sp_ins_cursosdesglose", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_ins_cursosdesglose", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -111,24 +111,24 @@ namespace WELLETOR.Api.DAL
         /// <returns>True or false depending on whether the course breakdown was updated.</returns>
         public bool UpdateCourseBreakdown(CursoDesglose cursoDesglose)
         {
-            var dbPatams = new DynamicParameters();
+            var dbParams = new DynamicParameters();
             // pid selects the breakdown row. pidCurso is sent too, so the update can also move a
             // breakdown to another course.
-            dbPatams.Add("pid", cursoDesglose.Id, DbType.Int32);
-            dbPatams.Add("pidCurso", cursoDesglose.IdCurso, DbType.Int32);
-            dbPatams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
-            dbPatams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
-            dbPatams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);
-            dbPatams.Add("pporcentajeConcepto", cursoDesglose.PorcentajeConcepto, DbType.Int32);
-            dbPatams.Add("pporcentajeAsistencia", cursoDesglose.PorcentajeAsistencia, DbType.Int32);
+            dbParams.Add("pid", cursoDesglose.Id, DbType.Int32);
+            dbParams.Add("pidCurso", cursoDesglose.IdCurso, DbType.Int32);
+            dbParams.Add("pporcentajeTrabajoCotidiano", cursoDesglose.PorcentajeTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pporcentajeTrabajoExtraClase", cursoDesglose.PorcentajeTrabajoExtraclase, DbType.Int32);
+            dbParams.Add("pcantidadTrabajoCotidiano", cursoDesglose.CantidadTrabajoCotidiano, DbType.Int32);
+            dbParams.Add("pporcentajePrueba1", cursoDesglose.PorcentajePrueba1, DbType.Int32);
+            dbParams.Add("pporcentajePrueba2", cursoDesglose.PorcentajePrueba2, DbType.Int32);
+            dbParams.Add("pporcentajePrueba3", cursoDesglose.PorcentajePrueba3, DbType.Int32);
+            dbParams.Add("pporcentajeConcepto", cursoDesglose.PorcentajeConcepto, DbType.Int32);
+            dbParams.Add("pporcentajeAsistencia", cursoDesglose.PorcentajeAsistencia, DbType.Int32);
 
             try
             {
                 // True means the call completed, whether or not pid matched a row.
-                _dapper.Execute("sp_upd_cursosdesglose", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_upd_cursosdesglose", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -146,13 +146,13 @@ namespace WELLETOR.Api.DAL
         public bool DeleteCourseBreakdown(CursoDesglose cursoDesglose)
         {
             // Deletion uses only the breakdown's Id.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", cursoDesglose.Id, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", cursoDesglose.Id, DbType.Int32);
 
             try
             {
                 // A missing id still returns true, unless the procedure raises an error.
-                _dapper.Execute("sp_del_cursosdesglose", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_del_cursosdesglose", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }

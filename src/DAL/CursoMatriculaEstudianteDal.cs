@@ -30,10 +30,10 @@ namespace WELLETOR.Api.DAL
         public CursoMatriculaEstudiante GetCourseEnrollmentById(int id)
         {
             // Reads one enrolment row by its own id. The result is null when no row is returned.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", id, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", id, DbType.Int32);
 
-            var result = _dapper.Get<CursoMatriculaEstudiante>("sp_sel_cursospormatriculaestudianteById", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.Get<CursoMatriculaEstudiante>("sp_sel_cursospormatriculaestudianteById", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -51,11 +51,11 @@ namespace WELLETOR.Api.DAL
         public List<CursoMatriculaEstudiante> GetCourseEnrollmentByCourse(int idCursoPorMatricula)
         {
             // Filters by IdCursoPorMatricula, the course offering, not by the plain course id.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pidCursoPorMatricula", idCursoPorMatricula, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pidCursoPorMatricula", idCursoPorMatricula, DbType.Int32);
 
             // Returns every enrolment for the offering. A null from the helper is passed through.
-            var result = _dapper.GetAll<CursoMatriculaEstudiante>("sp_sel_cursospormatriculaestudianteByCourse", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+            var result = _dapper.GetAll<CursoMatriculaEstudiante>("sp_sel_cursospormatriculaestudianteByCourse", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
             if (result is null)
             {
@@ -72,18 +72,18 @@ namespace WELLETOR.Api.DAL
         /// <returns>True or false depending on whether the course enrollment student was saved.</returns>
         public bool InsertCourseEnrollmentStudent(CursoMatriculaEstudiante courseEnrollmentStudent)
         {
-            var dbPatams = new DynamicParameters();
+            var dbParams = new DynamicParameters();
             // Inserts a row directly with the given offering, student and date. The Estado field
             // is not sent, so its value is left to the procedure.
-            dbPatams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
-            dbPatams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
-            dbPatams.Add("pfechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
+            dbParams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
+            dbParams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
+            dbParams.Add("pfechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
 
             try
             {
                 // True is returned once sp_ins_cursospormatriculaestudiante finishes without
                 // error.
-                _dapper.Execute("sp_ins_cursospormatriculaestudiante", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_ins_cursospormatriculaestudiante", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -102,16 +102,16 @@ namespace WELLETOR.Api.DAL
         {
             // These parameter names are capitalised differently from the insert procedure's names.
             // They must match sp_MatricularEstudiante, a separate procedure from the plain insert.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pIdEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
-            dbPatams.Add("pIdCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
-            dbPatams.Add("pFechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pIdEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
+            dbParams.Add("pIdCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
+            dbParams.Add("pFechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
 
             try
             {
                 // Enrolment goes through its own procedure. Any rule it applies beyond the plain
                 // insert lives in the database.
-                _dapper.Execute("sp_MatricularEstudiante", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_MatricularEstudiante", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -129,18 +129,18 @@ namespace WELLETOR.Api.DAL
         public bool UpdateCourseEnrollmentStudent(CursoMatriculaEstudiante courseEnrollmentStudent)
         {
             // Update is the only call here that sends Estado, as an Int32.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pid", courseEnrollmentStudent.Id, DbType.Int32);
-            dbPatams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
-            dbPatams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
-            dbPatams.Add("pfechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pid", courseEnrollmentStudent.Id, DbType.Int32);
+            dbParams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
+            dbParams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
+            dbParams.Add("pfechaMatricula", courseEnrollmentStudent.FechaMatricula, DbType.DateTime);
             // Estado must hold the integer form the procedure expects.
-            dbPatams.Add("pEstado", courseEnrollmentStudent.Estado, DbType.Int32);
+            dbParams.Add("pEstado", courseEnrollmentStudent.Estado, DbType.Int32);
 
 
             try
             {
-                _dapper.Execute("sp_upd_cursospormatriculaestudiante", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_upd_cursospormatriculaestudiante", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }
@@ -159,15 +159,15 @@ namespace WELLETOR.Api.DAL
         {
             // Delete is keyed by the pair of offering and student, not by Id. Every row matching
             // that pair is what the procedure receives to remove.
-            var dbPatams = new DynamicParameters();
-            dbPatams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
-            dbPatams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
+            var dbParams = new DynamicParameters();
+            dbParams.Add("pidCursoPorMatricula", courseEnrollmentStudent.IdCursoPorMatricula, DbType.Int32);
+            dbParams.Add("pidEstudiante", courseEnrollmentStudent.IdEstudiante, DbType.Int32);
 
             try
             {
                 // True is returned even if no enrolment matched the pair, as long as the procedure
                 // does not throw.
-                _dapper.Execute("sp_del_cursospormatriculaestudiante", dbPatams, commandType: CommandType.StoredProcedure, "DefaultConnection");
+                _dapper.Execute("sp_del_cursospormatriculaestudiante", dbParams, commandType: CommandType.StoredProcedure, "DefaultConnection");
 
                 return true;
             }

@@ -184,13 +184,13 @@ namespace WELLETOR.Api.DAL
             var existingCoursesPerEnrollment = GetCoursePerEnrollmentByAll(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdCurso, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
             // This lookup leaves out the course, so the same teacher and schedule in the same
             // enrollment counts as a clash even when the course differs.
-            var existingProffesorLecture = GetCoursePerEnrollmentByTeacher(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
+            var existingProfessorLecture = GetCoursePerEnrollmentByTeacher(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
             var dbPara = new DynamicParameters();
             // Result codes: 1 means inserted, 2 means the same enrollment, course, schedule and
             // teacher already exist, and 3 means the teacher already has this schedule in the
             // enrollment. Callers have to tell these apart, since none of them throws.
             if (existingCoursesPerEnrollment == null){
-                if (existingProffesorLecture == null){
+                if (existingProfessorLecture == null){
                         // Parameter names must match the names the stored procedure declares. The
                         // order they are added in does not matter to Dapper.
                         dbPara.Add("pidCurso", coursePerEnrollment.IdCurso, DbType.Int32);
@@ -239,12 +239,12 @@ namespace WELLETOR.Api.DAL
             // The same two checks as on insert run against the new values. Another row that already
             // holds those four keys returns 2; the row being updated is not a clash with itself.
             var existingCoursesPerEnrollment = GetCoursePerEnrollmentByAll(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdCurso, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
-            var existingProffesorLecture = GetCoursePerEnrollmentByTeacher(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
+            var existingProfessorLecture = GetCoursePerEnrollmentByTeacher(coursePerEnrollment.IdMatricula, coursePerEnrollment.IdHorario, coursePerEnrollment.IdProfesor);
             var dbPara = new DynamicParameters();
             // Returns 1 when updated, 2 when the four keys already exist, and 3 when the teacher
             // already has this schedule in the enrollment.
             if (existingCoursesPerEnrollment == null || existingCoursesPerEnrollment.IdCursosPorMatricula == coursePerEnrollment.IdCursosPorMatricula){
-                if (existingProffesorLecture == null || existingProffesorLecture.IdCursosPorMatricula == coursePerEnrollment.IdCursosPorMatricula){
+                if (existingProfessorLecture == null || existingProfessorLecture.IdCursosPorMatricula == coursePerEnrollment.IdCursosPorMatricula){
                         // The id picks the row to change. The other values replace its columns.
                         dbPara.Add("pidCursosPorMatricula", coursePerEnrollment.IdCursosPorMatricula, DbType.Int32);
                         dbPara.Add("pidCurso", coursePerEnrollment.IdCurso, DbType.Int32);

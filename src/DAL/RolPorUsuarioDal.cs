@@ -24,9 +24,9 @@ namespace WELLETOR.Api.DAL
         {
             // The parameter names must match the stored procedure's declared parameters, so
             // renaming one here breaks the call.
-            var paramters = new DynamicParameters();
-            paramters.Add("pidusuario", id, DbType.Int32);
-            var result = _dapper.GetAll<RolPorUsuario>("sp_sel_rolesporusuariobyid", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidusuario", id, DbType.Int32);
+            var result = _dapper.GetAll<RolPorUsuario>("sp_sel_rolesporusuariobyid", parameters, CommandType.StoredProcedure);
             // A null result passes straight through to the caller, so callers must handle null as
             // well as an empty list.
             if(result == null)
@@ -38,14 +38,14 @@ namespace WELLETOR.Api.DAL
 
         public bool InsertRolePorUsuario(RolPorUsuario rolePorUsuario)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidUsuario", rolePorUsuario.Idusuario, DbType.Int32);
-            paramters.Add("pidRol", rolePorUsuario.IdRol, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidUsuario", rolePorUsuario.Idusuario, DbType.Int32);
+            parameters.Add("pidRol", rolePorUsuario.IdRol, DbType.Int32);
             // The rethrow keeps the message and inner exception but drops the caught exception's
             // own type and stack trace.
             try
             {
-                _dapper.Execute("sp_ins_rolesporusuario", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_rolesporusuario", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -56,13 +56,13 @@ namespace WELLETOR.Api.DAL
 
         public bool UpdateRolePorUsuario(RolPorUsuario rolePorUsuario)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", rolePorUsuario.Id, DbType.Int32);
-            paramters.Add("pidUsuario", rolePorUsuario.Idusuario, DbType.Int32);
-            paramters.Add("pidRol", rolePorUsuario.IdRol, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", rolePorUsuario.Id, DbType.Int32);
+            parameters.Add("pidUsuario", rolePorUsuario.Idusuario, DbType.Int32);
+            parameters.Add("pidRol", rolePorUsuario.IdRol, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_upd_rolesporusuario", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_rolesporusuario", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -77,11 +77,11 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool DeleteRolePorUsuario(RolPorUsuario rolePorUsuario)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", rolePorUsuario.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", rolePorUsuario.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_rolesporusuario", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_rolesporusuario", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)

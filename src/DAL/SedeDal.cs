@@ -21,9 +21,9 @@ namespace WELLETOR.Api.DAL
 
         public Sede GetCampusById(int id)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", id, DbType.Int32);
-            var result = _dapper.Get<Sede>("sp_sel_sedesById", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", id, DbType.Int32);
+            var result = _dapper.Get<Sede>("sp_sel_sedesById", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -36,9 +36,9 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public List<Sede> GetCampus(int idCuenta)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCuenta", idCuenta, DbType.Int32);
-            var result = _dapper.GetAll<Sede>("sp_sel_sedes", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCuenta", idCuenta, DbType.Int32);
+            var result = _dapper.GetAll<Sede>("sp_sel_sedes", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -52,17 +52,17 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool InsertCampus(Sede campus)
         {
-            var paramters = new DynamicParameters();
+            var parameters = new DynamicParameters();
             // String fields are passed as given, so a null property reaches the procedure as a
             // null parameter.
-            paramters.Add("pnombre", campus.Nombre, DbType.String);
-            paramters.Add("pdireccion", campus.Direccion, DbType.String);
-            paramters.Add("ptelefono", campus.Telefono, DbType.String);
-            paramters.Add("pcomentario", campus.Comentario, DbType.String);
-            paramters.Add("pidcuenta", campus.IdCuenta, DbType.Int32);
+            parameters.Add("pnombre", campus.Nombre, DbType.String);
+            parameters.Add("pdireccion", campus.Direccion, DbType.String);
+            parameters.Add("ptelefono", campus.Telefono, DbType.String);
+            parameters.Add("pcomentario", campus.Comentario, DbType.String);
+            parameters.Add("pidcuenta", campus.IdCuenta, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_ins_sedes", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_sedes", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -77,17 +77,17 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool UpdateCampus(Sede campus)
         {
-            var paramters = new DynamicParameters();
+            var parameters = new DynamicParameters();
             // pid selects the row to change; the other fields carry the new values.
-            paramters.Add("pid", campus.Id, DbType.Int32);
-            paramters.Add("pnombre", campus.Nombre, DbType.String);
-            paramters.Add("pdireccion", campus.Direccion, DbType.String);
-            paramters.Add("ptelefono", campus.Telefono, DbType.String);
-            paramters.Add("pcomentario", campus.Comentario, DbType.String);
-            paramters.Add("pidcuenta", campus.IdCuenta, DbType.Int32);
+            parameters.Add("pid", campus.Id, DbType.Int32);
+            parameters.Add("pnombre", campus.Nombre, DbType.String);
+            parameters.Add("pdireccion", campus.Direccion, DbType.String);
+            parameters.Add("ptelefono", campus.Telefono, DbType.String);
+            parameters.Add("pcomentario", campus.Comentario, DbType.String);
+            parameters.Add("pidcuenta", campus.IdCuenta, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_upd_sedes", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_sedes", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -101,11 +101,11 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool DeleteCampus(Sede campus)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", campus.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", campus.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_sedes", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_sedes", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)

@@ -24,9 +24,9 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public Solicitud GetRequestById(int id)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", id, DbType.Int32);
-            var result = _dapper.Get<Solicitud>("sp_sel_solicitudById", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", id, DbType.Int32);
+            var result = _dapper.Get<Solicitud>("sp_sel_solicitudById", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -35,9 +35,9 @@ namespace WELLETOR.Api.DAL
         }
         public List<Solicitud> GetRequestByAccount(int idCuenta)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCuenta", idCuenta, DbType.Int32);
-            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByAccount", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCuenta", idCuenta, DbType.Int32);
+            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByAccount", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -47,9 +47,9 @@ namespace WELLETOR.Api.DAL
         
         public List<Solicitud> GetRequestByStudent(int idEstudiante)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidEstudiante", idEstudiante, DbType.Int32);
-            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByStudent", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidEstudiante", idEstudiante, DbType.Int32);
+            var result = _dapper.GetAll<Solicitud>("sp_sel_solicitudByStudent", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -62,18 +62,18 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool InsertRequest(Solicitud request)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
-            paramters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
-            paramters.Add("pidTipo", request.IdTipo, DbType.Int32);
-            paramters.Add("pestado", request.Estado, DbType.String);
-            paramters.Add("pnota", request.Nota, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
+            parameters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
+            parameters.Add("pidTipo", request.IdTipo, DbType.Int32);
+            parameters.Add("pestado", request.Estado, DbType.String);
+            parameters.Add("pnota", request.Nota, DbType.String);
             // Fecha is sent as DbType.DateTime, so the date comes from the caller rather than from
             // the server clock.
-            paramters.Add("pfecha", request.Fecha, DbType.DateTime);
+            parameters.Add("pfecha", request.Fecha, DbType.DateTime);
             try
             {
-                _dapper.Execute("sp_ins_solicitud", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_solicitud", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch(Exception e)
@@ -88,17 +88,17 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool UpdateRequest(Solicitud request)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", request.Id, DbType.Int32);
-            paramters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
-            paramters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
-            paramters.Add("pidTipo", request.IdTipo, DbType.Int32);
-            paramters.Add("pestado", request.Estado, DbType.String);
-            paramters.Add("pnota", request.Nota, DbType.String);
-            paramters.Add("pfecha", request.Fecha, DbType.DateTime);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", request.Id, DbType.Int32);
+            parameters.Add("pidEstudiante", request.IdEstudiante, DbType.Int32);
+            parameters.Add("pidCursosMatricula", request.IdCursosMatricula, DbType.Int32);
+            parameters.Add("pidTipo", request.IdTipo, DbType.Int32);
+            parameters.Add("pestado", request.Estado, DbType.String);
+            parameters.Add("pnota", request.Nota, DbType.String);
+            parameters.Add("pfecha", request.Fecha, DbType.DateTime);
             try
             {
-                _dapper.Execute("sp_upd_solicitud", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_solicitud", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch(Exception e)
@@ -112,11 +112,11 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool DeleteRequest(Solicitud request)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", request.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", request.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_solicitud", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_solicitud", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch(Exception e)

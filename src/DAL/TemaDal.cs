@@ -20,9 +20,9 @@ namespace WELLETOR.Api.DAL
 
         public Tema GetTopicById(int id)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", id, DbType.Int32);
-            var result = _dapper.Get<Tema>("sp_sel_temasById", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", id, DbType.Int32);
+            var result = _dapper.Get<Tema>("sp_sel_temasById", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -35,9 +35,9 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public Tema GetTopicByCourse(int idCourse)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCurso", idCourse, DbType.Int32);
-            var result = _dapper.Get<Tema>("sp_sel_temasByCourse", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCurso", idCourse, DbType.Int32);
+            var result = _dapper.Get<Tema>("sp_sel_temasByCourse", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -50,16 +50,16 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool InsertTopic(Tema topic)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCurso", topic.IdCurso, DbType.Int32);
-            paramters.Add("pnombre", topic.Nombre, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCurso", topic.IdCurso, DbType.Int32);
+            parameters.Add("pnombre", topic.Nombre, DbType.String);
             // Periodo is sent as an integer period number.
-            paramters.Add("pperiodo", topic.Periodo, DbType.Int32);
-            paramters.Add("pdescripcion", topic.Descripcion, DbType.String);
+            parameters.Add("pperiodo", topic.Periodo, DbType.Int32);
+            parameters.Add("pdescripcion", topic.Descripcion, DbType.String);
             
             try
             {
-                _dapper.Execute("sp_ins_temas", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_temas", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -73,15 +73,15 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool UpdateTopic(Tema topic)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", topic.Id, DbType.Int32);
-            paramters.Add("pidCurso", topic.IdCurso, DbType.Int32);
-            paramters.Add("pnombre", topic.Nombre, DbType.String);
-            paramters.Add("pperiodo", topic.Periodo, DbType.Int32);
-            paramters.Add("pdescripcion", topic.Descripcion, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", topic.Id, DbType.Int32);
+            parameters.Add("pidCurso", topic.IdCurso, DbType.Int32);
+            parameters.Add("pnombre", topic.Nombre, DbType.String);
+            parameters.Add("pperiodo", topic.Periodo, DbType.Int32);
+            parameters.Add("pdescripcion", topic.Descripcion, DbType.String);
             try
             {
-                _dapper.Execute("sp_upd_temas", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_temas", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -95,11 +95,11 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool DeleteTopic(Tema topic)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", topic.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", topic.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_temas", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_temas", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)

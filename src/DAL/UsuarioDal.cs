@@ -26,9 +26,9 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public Usuarios GetUserByUsername(string username)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pusuario", username, DbType.String);
-            var result = _dapper.Get<Usuarios>("sp_sel_usuarioByUserName", paramters, CommandType.StoredProcedure);
+            var parameters = new DynamicParameters();
+            parameters.Add("pusuario", username, DbType.String);
+            var result = _dapper.Get<Usuarios>("sp_sel_usuarioByUserName", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -38,10 +38,10 @@ namespace WELLETOR.Api.DAL
 
         public Usuarios GetUserById(int id)
         {
-            var paramters = new DynamicParameters();
+            var parameters = new DynamicParameters();
             // The integer id is sent with DbType.String, so the procedure receives it as text.
-            paramters.Add("pid", id, DbType.String);
-            var result = _dapper.Get<Usuarios>("sp_sel_usuariobyid", paramters, CommandType.StoredProcedure);
+            parameters.Add("pid", id, DbType.String);
+            var result = _dapper.Get<Usuarios>("sp_sel_usuariobyid", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -51,10 +51,10 @@ namespace WELLETOR.Api.DAL
         
         public List<Usuarios> GetUsersByAccount(int idCuenta)
         {
-            var paramters = new DynamicParameters();
+            var parameters = new DynamicParameters();
             // The account id is likewise sent with DbType.String.
-            paramters.Add("pidcuenta", idCuenta, DbType.String);
-            var result = _dapper.GetAll<Usuarios>("sp_sel_usuarioByAccount", paramters, CommandType.StoredProcedure);
+            parameters.Add("pidcuenta", idCuenta, DbType.String);
+            var result = _dapper.GetAll<Usuarios>("sp_sel_usuarioByAccount", parameters, CommandType.StoredProcedure);
             if(result == null)
             {
                 return null;
@@ -64,21 +64,21 @@ namespace WELLETOR.Api.DAL
 
         public bool InsertUser(Usuarios user)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
-            paramters.Add("pnombre", user.Nombre, DbType.String);
-            paramters.Add("papellidos", user.Apellidos, DbType.String);
-            paramters.Add("pusuario", user.Usuario, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
+            parameters.Add("pnombre", user.Nombre, DbType.String);
+            parameters.Add("papellidos", user.Apellidos, DbType.String);
+            parameters.Add("pusuario", user.Usuario, DbType.String);
             // Only a salted hash of the password is stored.
-            paramters.Add("ppassword", new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
+            parameters.Add("ppassword", new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
             // Every new user is created active regardless of the object's own state.
-            paramters.Add("pactivo", true, DbType.Boolean);
-            paramters.Add("ptipo", user.Tipo, DbType.String);
-            paramters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
+            parameters.Add("pactivo", true, DbType.Boolean);
+            parameters.Add("ptipo", user.Tipo, DbType.String);
+            parameters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
 
             try
             {
-                _dapper.Execute("sp_ins_usuarios", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_ins_usuarios", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -89,21 +89,21 @@ namespace WELLETOR.Api.DAL
 
         public bool UpdateUser(Usuarios user)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", user.Id, DbType.Int32);
-            paramters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
-            paramters.Add("pnombre", user.Nombre, DbType.String);
-            paramters.Add("papellidos", user.Apellidos, DbType.String);
-            paramters.Add("pusuario", user.Usuario, DbType.String);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", user.Id, DbType.Int32);
+            parameters.Add("pidCuenta", user.IdCuenta, DbType.Int32);
+            parameters.Add("pnombre", user.Nombre, DbType.String);
+            parameters.Add("papellidos", user.Apellidos, DbType.String);
+            parameters.Add("pusuario", user.Usuario, DbType.String);
             // A password that differs from the stored hash is a new one and is hashed; the stored hash is kept.
             Usuarios stored = GetUserById(user.Id);
-            paramters.Add("ppassword", stored != null && stored.Password == user.Password ? user.Password : new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
-            paramters.Add("pactivo", user.Activo, DbType.Boolean);
-            paramters.Add("ptipo", user.Tipo, DbType.String);
-            paramters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
+            parameters.Add("ppassword", stored != null && stored.Password == user.Password ? user.Password : new PasswordHasher<Usuarios>().HashPassword(user, user.Password), DbType.String);
+            parameters.Add("pactivo", user.Activo, DbType.Boolean);
+            parameters.Add("ptipo", user.Tipo, DbType.String);
+            parameters.Add("pidOrganizacion", user.IdOrganizacion, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_upd_usuarios", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_upd_usuarios", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
@@ -117,11 +117,11 @@ namespace WELLETOR.Api.DAL
         /// </summary>
         public bool DeleteUser(Usuarios user)
         {
-            var paramters = new DynamicParameters();
-            paramters.Add("pid", user.Id, DbType.Int32);
+            var parameters = new DynamicParameters();
+            parameters.Add("pid", user.Id, DbType.Int32);
             try
             {
-                _dapper.Execute("sp_del_usuarios", paramters, CommandType.StoredProcedure);
+                _dapper.Execute("sp_del_usuarios", parameters, CommandType.StoredProcedure);
                 return true;
             }
             catch (Exception e)
