@@ -8,7 +8,7 @@ using System.Data;
 namespace WELLETOR.Api.DAL
 {
     /// <summary>
-    /// Read-only lookup of the districts (cantones) that belong to a province.
+    /// Read-only lookup of the cantons (cantones) that belong to a province.
     /// </summary>
     public class CantonDal
     {

@@ -26,9 +26,7 @@ namespace WELLETOR.Api.DAL
         {
             DynamicParameters parameters = new DynamicParameters();
             parameters.Add("pidcuenta", idCuenta, DbType.Int32);
-            // Written as Model.Cuenta, which resolves to the same WELLETOR.Model type as the return
-            // type.
-            var result = _dapper.Get<Model.Cuenta>("sp_sel_cuentaById", parameters, commandType: CommandType.StoredProcedure);
+            var result = _dapper.Get<Cuenta>("sp_sel_cuentaById", parameters, commandType: CommandType.StoredProcedure);
 
             if (result == null)
                 return null;
